@@ -1,0 +1,833 @@
+using RuntimeLibrary;
+using ConsoleLibrary;
+using MathLibrary;
+using RandomLibrary;
+using StringLibrary;
+using FileIO;
+using EntityHandling;
+using Collections;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using VerbosityHandling;
+using ExtensibilityLibrary;
+using GraphicsLibrary;
+
+namespace RANDCREATURE
+{
+    public class RANDCREATURE
+    {
+
+public Collections.StringList entitydata;
+public Collections.StringList alldata;
+
+public System.Array nameCS;
+public System.Array nameCM;
+public System.Array nameCE;
+
+public System.Array nameVS;
+public System.Array nameVM;
+public System.Array nameVE;
+
+public Collections.StringList ncs;
+public Collections.StringList ncm;
+public Collections.StringList nce;
+public Collections.StringList nvs;
+public Collections.StringList nvm;
+public Collections.StringList nve;
+
+public Collections.StringList entweapon;
+public Collections.StringList entarmor;
+public Collections.StringList enthelm;
+public Collections.StringList entgloves;
+public Collections.StringList entpants;
+public Collections.StringList entshoes;
+public Collections.StringList entshield;
+public Collections.StringList entinstrument;
+public Collections.StringList enttool;
+public Collections.StringList enttoy;
+public Collections.StringList enttrapcomp;
+public Collections.StringList entsymbol;
+public Collections.StringList entsphere;
+
+public Collections.StringList enttop80;
+public Collections.StringList enttop60;
+public Collections.StringList enttop40;
+public Collections.StringList enttop20;
+public Collections.StringList entland;
+public Collections.StringList entconstruct;
+public Collections.StringList entlow60;
+public Collections.StringList entlow40;
+public Collections.StringList entlow20;
+
+public Collections.StringList entprof80;
+public Collections.StringList entprof60;
+public Collections.StringList entprof40;
+public Collections.StringList entprof20;
+
+public Collections.StringList entethics1;
+public Collections.StringList entethics2;
+public Collections.StringList itemimp;
+public Collections.StringList entcommon;
+public Collections.StringList sitetype;
+
+public Collections.StringList art_facet;
+public Collections.StringList art_image;
+
+public bool clothes;
+
+public System.Array Cb1;
+public System.Array Cb2;
+public System.Array Cb3;
+public System.Array Vb1;
+public System.Array Vb2;
+public System.Array Vb3;
+
+
+public Collections.StringList c1;
+public Collections.StringList c2;
+public Collections.StringList c3;
+public Collections.StringList v1;
+public Collections.StringList v2;
+public Collections.StringList v3;
+public void wordcrafterstart( )
+{
+
+int i = 0;
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(nameCS))
+{
+        ncs.Add((string)nameCS.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(nameCM))
+{
+        ncm.Add((string)nameCM.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(nameCE))
+{
+        nce.Add((string)nameCE.GetValue(i));
+ i++;
+}
+
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(nameVS))
+{
+        nvs.Add((string)nameVS.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(nameVM))
+{
+        nvm.Add((string)nameVM.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(nameVE))
+{
+        nve.Add((string)nameVE.GetValue(i));
+ i++;
+}
+
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(Cb1))
+{
+        c1.Add((string)Cb1.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(Cb2))
+{
+        c2.Add((string)Cb2.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(Cb3))
+{
+        c3.Add((string)Cb3.GetValue(i));
+ i++;
+}
+
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(Vb1))
+{
+        v1.Add((string)Vb1.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(Vb2))
+{
+        v2.Add((string)Vb2.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(Vb3))
+{
+        v3.Add((string)Vb3.GetValue(i));
+ i++;
+}
+}
+
+
+
+////////////////////////////////////////////////////////////
+        // Returns a 'word' that has alternating vowels and consonants, rejecting words with parts that are too short.
+
+public string WordCrafter( )
+{
+// cf holds true so that the boolean tests below compare against a variable rather than a literal.
+bool cf = true;       ///Setup
+
+// Builds candidate words until one passes the short-part check. There is no attempt limit, so the
+// return after this loop is never reached.
+while (!(false)){   //Repeat
+string a="", b="";
+
+int e = 0;
+
+
+// A word starts with a vowel group or a consonant group. b records which kind of group must come
+// next, so "c" here means the word began with a vowel.
+bool c = MathLibrary.Math.Random(0, 2) == 1;       ///Start Word
+if (c == true)
+{
+b = "c";
+a = nvs.Item(MathLibrary.Math.Random(1, nvs.Count));
+}
+else
+{
+b = "v";
+a = ncs.Item(MathLibrary.Math.Random(1, ncs.Count));
+}
+
+// e is the target length. Middle groups are appended while the word is shorter than e-2, leaving
+// room for the end group. For example, with e = 7 the middle loop stops once the word reaches 5
+// characters.
+e = MathLibrary.Math.Random(4, 10);       ///Middle-maker
+while (StringLibrary.Strings.Length(a) < (e-2))
+{
+
+// Middle groups alternate. After each group b is flipped, so consonant and vowel groups never sit
+// next to each other in the same kind.
+if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase) == cf)         ///Middle consonant
+{
+b = "v";
+a = a+ncm.Item(MathLibrary.Math.Random(1, ncm.Count));
+}
+else   ///Middle vowel
+{
+b = "c";
+a = a+nvm.Item(MathLibrary.Math.Random(1, nvm.Count));
+}
+}
+
+         ///End of Word
+
+
+if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase) == cf)
+{
+a = a + nce.Item(MathLibrary.Math.Random(1, nce.Count));
+}
+else
+{
+a = a + nve.Item(MathLibrary.Math.Random(1, nve.Count));
+}
+
+// Groups may contain spaces. The word is split on spaces, and it is rejected if any piece is
+// shorter than 5 characters.
+System.Array q;             ///Shortword Checker
+q = StringLibrary.Strings.Split(a, " ", true);
+bool h = false;
+int g = 0;
+g = 1;
+
+string k="";
+// Array indexes here start at 1, matching the other 1-based loops in this class.
+while (g <= RuntimeLibrary.Shell.ArrayLength(q))
+{
+k = (string)q.GetValue(g);
+if (StringLibrary.Strings.Length(k) < 5)
+{
+h = true;
+}
+g = g + 1;
+}
+
+// Only a word whose pieces all reach 5 characters is returned. Otherwise the outer loop starts
+// over with a fresh word.
+if (!(h))
+{
+return a;
+}
+}
+return "error";
+}
+
+
+/// <summary>
+/// This is the same scheme as WordCrafter, using the c1/c2/c3 and v1/v2/v3 group lists. The caller
+/// chooses the start kind with vowel and the target length with howlong. Pieces only need 3
+/// characters here.
+/// </summary>
+public string WordCrafterB( bool vowel, int howlong)
+{
+bool cf = true;       ///Setup
+
+while (!(false)){   //Repeat
+string a="", b="";
+
+
+
+
+
+// When vowel is true, the word starts with a v1 group and a consonant group comes next.
+if (vowel == cf)       ///Start Word
+{
+b = "c";
+a = v1.Item(MathLibrary.Math.Random(1, v1.Count));
+}
+else
+{
+b = "v";
+a = c1.Item(MathLibrary.Math.Random(1, c1.Count));
+}
+
+       ///Middle-maker
+while (StringLibrary.Strings.Length(a) < (howlong-2))
+{
+
+if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase) == cf)         ///Middle consonant
+{
+b = "v";
+a = a+c2.Item(MathLibrary.Math.Random(1, c2.Count));
+}
+else   ///Middle vowel
+{
+b = "c";
+a = a+v2.Item(MathLibrary.Math.Random(1, v2.Count));
+}
+}
+
+         ///End of Word
+
+
+if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase) == cf)
+{
+a = a + c3.Item(MathLibrary.Math.Random(1, c3.Count));
+}
+else
+{
+a = a + v3.Item(MathLibrary.Math.Random(1, v3.Count));
+}
+
+System.Array e;             ///Shortword Checker
+e = StringLibrary.Strings.Split(a, " ", true);
+bool h = false;
+int g = 0;
+g = 1;
+
+string k="";
+// If any space-separated piece is under 3 characters, the whole word is regenerated. The loop has
+// no attempt limit.
+while (g <= RuntimeLibrary.Shell.ArrayLength(e))
+{
+k = (string)e.GetValue(g);
+if (StringLibrary.Strings.Length(k) < 3)
+{
+h = true;
+}
+g = g + 1;
+}
+
+if (!(h))
+{
+return a;
+}
+}
+return "error";
+}
+
+
+/// <summary>
+/// Plural rule: "us" after a consonant becomes "i", "y" after a consonant becomes "ies", and
+/// anything else gets "s".
+/// </summary>
+public string Pluralize( string xx)
+{
+bool cf = true;
+// gg lists the consonants that the suffix rules check for. It includes "y", so that letter also
+// counts as a consonant.
+Collections.StringList gg = new Collections.StringList();
+gg.Add("b");
+gg.Add("c");
+gg.Add("d");
+gg.Add("f");
+gg.Add("g");
+gg.Add("h");
+gg.Add("j");
+gg.Add("k");
+gg.Add("l");
+gg.Add("m");
+gg.Add("n");
+gg.Add("p");
+gg.Add("q");
+gg.Add("r");
+gg.Add("s");
+gg.Add("t");
+gg.Add("v");
+gg.Add("w");
+gg.Add("x");
+gg.Add("y");
+gg.Add("z");
+
+// Only the "us" ending is replaced, which turns a word like "magus" into "magi".
+if (StringLibrary.Strings.EndsWith(xx, "us", true) == cf && gg.Contains(StringLibrary.Strings.SubString(xx, StringLibrary.Strings.Length(xx) - 2, 1)) == cf)
+{
+xx = StringLibrary.Strings.Remove(xx, StringLibrary.Strings.Length(xx) - 1, 2);
+xx = xx + "i";
+}
+else
+{
+if (StringLibrary.Strings.EndsWith(xx, "y", true) == cf && gg.Contains(StringLibrary.Strings.SubString(xx, StringLibrary.Strings.Length(xx) - 1, 1)) == cf)
+{
+xx = StringLibrary.Strings.Remove(xx, StringLibrary.Strings.Length(xx), 1);
+xx = xx + "ies";
+}
+else
+{
+xx = xx + "s";
+}
+}
+
+return xx;
+}
+
+
+/// <summary>
+/// Reads the comma-separated lists from entitydata, whose items 1 to 29 each hold one list in a
+/// fixed order. Item 30 holds the clothing setting. Reordering the data file shifts every list.
+/// </summary>
+public void stuffinit( )
+{
+// l1 holds true and serves as the comparison value for the boolean tests below.
+bool l1 = true;
+System.Array entWeapon;
+entWeapon = StringLibrary.Strings.Split(entitydata.Item(1), ",", false);
+
+System.Array entArmor;
+entArmor = StringLibrary.Strings.Split(entitydata.Item(2), ",", false);
+
+System.Array entHelm;
+entHelm = StringLibrary.Strings.Split(entitydata.Item(3), ",", false);
+
+System.Array entGloves;
+entGloves = StringLibrary.Strings.Split(entitydata.Item(4), ",", false);
+
+System.Array entPants;
+entPants = StringLibrary.Strings.Split(entitydata.Item(5), ",", false);
+
+System.Array entShoes;
+entShoes = StringLibrary.Strings.Split(entitydata.Item(6), ",", false);
+
+System.Array entShield;
+entShield = StringLibrary.Strings.Split(entitydata.Item(7), ",", false);
+
+System.Array entInstrument;
+entInstrument = StringLibrary.Strings.Split(entitydata.Item(8), ",", false);
+
+System.Array entTool;
+entTool = StringLibrary.Strings.Split(entitydata.Item(9), ",", false);
+
+System.Array entToy;
+entToy = StringLibrary.Strings.Split(entitydata.Item(10), ",", false);
+
+System.Array entTrap;
+entTrap = StringLibrary.Strings.Split(entitydata.Item(11), ",", false);
+
+System.Array entSymbol;
+entSymbol = StringLibrary.Strings.Split(entitydata.Item(12), ",", false);
+
+System.Array entSphere;
+entSphere = StringLibrary.Strings.Split(entitydata.Item(13), ",", false);
+
+System.Array entTop80;
+entTop80 = StringLibrary.Strings.Split(entitydata.Item(14), ",", false);
+
+System.Array entTop60;
+entTop60 = StringLibrary.Strings.Split(entitydata.Item(15), ",", false);
+
+System.Array entTop40;
+entTop40 = StringLibrary.Strings.Split(entitydata.Item(16), ",", false);
+
+System.Array entTop20;
+entTop20 = StringLibrary.Strings.Split(entitydata.Item(17), ",", false);
+
+System.Array entLand;
+entLand = StringLibrary.Strings.Split(entitydata.Item(18), ",", false);
+
+System.Array entConstruct;
+entConstruct = StringLibrary.Strings.Split(entitydata.Item(19), ",", false);
+
+System.Array entLow60;
+entLow60 = StringLibrary.Strings.Split(entitydata.Item(20), ",", false);
+
+System.Array entLow40;
+entLow40 = StringLibrary.Strings.Split(entitydata.Item(21), ",", false);
+
+System.Array entLow20;
+entLow20 = StringLibrary.Strings.Split(entitydata.Item(22), ",", false);
+
+System.Array entProf80;
+entProf80 = StringLibrary.Strings.Split(entitydata.Item(23), ",", false);
+
+System.Array entProf60;
+entProf60 = StringLibrary.Strings.Split(entitydata.Item(24), ",", false);
+
+System.Array entProf40;
+entProf40 = StringLibrary.Strings.Split(entitydata.Item(25), ",", false);
+
+System.Array entProf20;
+entProf20 = StringLibrary.Strings.Split(entitydata.Item(26), ",", false);
+
+System.Array entEthics1;
+entEthics1 = StringLibrary.Strings.Split(entitydata.Item(27), ",", false);
+
+System.Array entEthics2;
+entEthics2 = StringLibrary.Strings.Split(entitydata.Item(28), ",", false);
+
+System.Array itemImp;
+itemImp = StringLibrary.Strings.Split(entitydata.Item(29), ",", false);
+
+string clothestest;
+// The value is lowercased before the case-insensitive comparisons, so either key spelling with
+// "false" or "0" turns clothing off. Any other value leaves clothes untouched, except for the "?"
+// values.
+clothestest = StringLibrary.Strings.ToLowerCase(entitydata.Item(30));
+
+if (string.Equals(clothestest, "clothes=false", System.StringComparison.CurrentCultureIgnoreCase) == l1 || string.Equals(clothestest, "clothes=0", System.StringComparison.CurrentCultureIgnoreCase) == l1 || string.Equals(clothestest, "clothing=false", System.StringComparison.CurrentCultureIgnoreCase) == l1 || string.Equals(clothestest, "clothing=0", System.StringComparison.CurrentCultureIgnoreCase) == l1)
+{
+clothes = false;
+}
+else
+{
+// "?" means the choice has not been made yet. The user is asked, and the answer is written back so
+// that the question appears only once.
+if (string.Equals(clothestest, "clothes=?", System.StringComparison.CurrentCultureIgnoreCase) == l1 || string.Equals(clothestest, "clothing=?", System.StringComparison.CurrentCultureIgnoreCase) == l1)
+{
+// Keeps prompting until the user enters 0 or 1. Any other number shows an alert and asks again.
+while (1 == 1){       ///Setup
+int a;
+a = ConsoleLibrary.Console.ConsoleReadInt("Do you want the generated civs to have clothing? Removing clothing provides a faster framerate, while including clothing provides extra gameplay. This message will only appear the first time you gen. Press '1' for clothing, or '0' to remove clothing.", l1);
+
+if (a == 1)
+{
+clothes = true;
+// alldata must hold a line that reads exactly "Clothing=?". That line is replaced in place so the
+// saved file keeps its line order.
+alldata.SetItem(alldata.IndexOf("Clothing=?"), "Clothing=1");
+// The cached copy in entitydata is updated too, so it matches the saved file.
+entitydata.SetItem(30, "Clothing=1");
+}
+else
+{
+if (a == 0)
+{
+clothes = false;
+alldata.SetItem(alldata.IndexOf("Clothing=?"), "Clothing=0");
+entitydata.SetItem(30, "Clothing=0");
+}
+}
+
+ConsoleLibrary.Console.Clear();
+// The file is written only after a valid answer, so nothing is saved when the input is rejected.
+if (a == 0 || a == 1)
+{
+
+FileIO.TextOutputFile write;
+// Rewrites Randomdat.txt in full with every line of alldata, in order.
+write = FileIO.FileIO.CreateTextFile("Randomdat.txt");
+int line;
+line = 1;
+while (line <= alldata.Count)
+{
+write.WriteLine(alldata.Item(line));
+line = line + 1;
+}
+write.Close();
+ConsoleLibrary.Console.Hide();
+break;
+}
+else
+{
+RuntimeLibrary.Shell.Alert("Please type a 0 or a 1.", "Creature Maker");
+}
+}
+}
+}
+// Each split list is copied into its matching StringList, element by element and starting at index
+// 1. The target lists must already be created before this method runs.
+int i = 1;
+
+while (i <= RuntimeLibrary.Shell.ArrayLength(entWeapon))
+{
+        entweapon.Add((string)entWeapon.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entArmor))
+{
+        entarmor.Add((string)entArmor.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entHelm))
+{
+        enthelm.Add((string)entHelm.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entGloves))
+{
+        entgloves.Add((string)entGloves.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entPants))
+{
+        entpants.Add((string)entPants.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entShoes))
+{
+        entshoes.Add((string)entShoes.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entShield))
+{
+        entshield.Add((string)entShield.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entInstrument))
+{
+        entinstrument.Add((string)entInstrument.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entTool))
+{
+        enttool.Add((string)entTool.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entToy))
+{
+        enttoy.Add((string)entToy.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entTrap))
+{
+        enttrapcomp.Add((string)entTrap.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entSymbol))
+{
+        entsymbol.Add((string)entSymbol.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entSphere))
+{
+        entsphere.Add((string)entSphere.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entTop80))
+{
+        enttop80.Add((string)entTop80.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entTop60))
+{
+        enttop60.Add((string)entTop60.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entTop40))
+{
+        enttop40.Add((string)entTop40.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entTop20))
+{
+        enttop20.Add((string)entTop20.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entLand))
+{
+        entland.Add((string)entLand.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entConstruct))
+{
+        entconstruct.Add((string)entConstruct.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entLow60))
+{
+        entlow60.Add((string)entLow60.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entLow40))
+{
+        entlow40.Add((string)entLow40.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entLow20))
+{
+        entlow20.Add((string)entLow20.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entProf80))
+{
+        entprof80.Add((string)entProf80.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entProf60))
+{
+        entprof60.Add((string)entProf60.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entProf40))
+{
+        entprof40.Add((string)entProf40.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entProf20))
+{
+        entprof20.Add((string)entProf20.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entEthics1))
+{
+        entethics1.Add((string)entEthics1.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(entEthics2))
+{
+        entethics2.Add((string)entEthics2.GetValue(i));
+ i++;
+}
+
+i = 1;
+while (i <= RuntimeLibrary.Shell.ArrayLength(itemImp))
+{
+        itemimp.Add((string)itemImp.GetValue(i));
+ i++;
+}
+
+// entcommon gets 85 COMMON, 13 UNCOMMON and 2 RARE entries, 100 in total. A uniform pick from it
+// therefore yields those rarities about 85%, 13% and 2% of the time.
+i = 1;
+while (i <= 85)
+{
+        entcommon.Add(":COMMON]");
+ i++;
+}
+
+i = 1;
+while (i <= 13)
+{
+        entcommon.Add(":UNCOMMON]");
+ i++;
+}
+
+i = 1;
+while (i <= 2)
+{
+        entcommon.Add(":RARE]");
+ i++;
+}
+
+// Each site type keeps its closing bracket so it can be appended straight after a tag prefix.
+sitetype.Add("DARK_FORTRESS]");
+sitetype.Add("CAVE]");
+sitetype.Add("CAVE_DETAILED]");
+sitetype.Add("TREE_CITY]");
+sitetype.Add("CITY]");
+
+art_facet.Add("OWN_RACE");
+art_facet.Add("FANCIFUL");
+art_facet.Add("EVIL");
+art_facet.Add("GOOD");
+
+art_image.Add("CREATURE");
+art_image.Add("PLANT");
+art_image.Add("TREE");
+art_image.Add("SHAPE");
+art_image.Add("ITEM");
+
+
+}
+}
+}
