@@ -4,7 +4,7 @@ using Collections;
 
 namespace RANDCREATURE
 {
-	public class RANDCREATURE
+	public partial class RANDCREATURE
 	{
 		/// <summary>
 		/// This scans nowthis for body-part tokens by substring and appends matching phrases. Trait
@@ -392,12 +392,5 @@ namespace RANDCREATURE
 
 			return Strings.Replace (Strings.Replace (Strings.Replace (Strings.ToLowerCase (c1), "_", " ", false), "iris eye ", ""), ":1", "");
 		}
-
-		public StringList c1;
-		public StringList dscAdj;
-		public StringList dscNoun;
-		public StringList dscDesc;
-		public StringList dscVerb;
-		public bool flies;
 	}
 }

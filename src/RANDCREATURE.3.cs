@@ -1,96 +1,19 @@
 using RuntimeLibrary;
 using ConsoleLibrary;
 using MathLibrary;
-using RandomLibrary;
 using StringLibrary;
 using FileIO;
-using EntityHandling;
 using Collections;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using VerbosityHandling;
-using ExtensibilityLibrary;
-using GraphicsLibrary;
 
 namespace RANDCREATURE
 {
-    public class RANDCREATURE
+    public partial class RANDCREATURE
     {
 
-public Collections.StringList entitydata;
-public Collections.StringList alldata;
-
-public System.Array nameCS;
-public System.Array nameCM;
-public System.Array nameCE;
-
-public System.Array nameVS;
-public System.Array nameVM;
-public System.Array nameVE;
-
-public Collections.StringList ncs;
-public Collections.StringList ncm;
-public Collections.StringList nce;
-public Collections.StringList nvs;
-public Collections.StringList nvm;
-public Collections.StringList nve;
-
-public Collections.StringList entweapon;
-public Collections.StringList entarmor;
-public Collections.StringList enthelm;
-public Collections.StringList entgloves;
-public Collections.StringList entpants;
-public Collections.StringList entshoes;
-public Collections.StringList entshield;
-public Collections.StringList entinstrument;
-public Collections.StringList enttool;
-public Collections.StringList enttoy;
-public Collections.StringList enttrapcomp;
-public Collections.StringList entsymbol;
-public Collections.StringList entsphere;
-
-public Collections.StringList enttop80;
-public Collections.StringList enttop60;
-public Collections.StringList enttop40;
-public Collections.StringList enttop20;
-public Collections.StringList entland;
-public Collections.StringList entconstruct;
-public Collections.StringList entlow60;
-public Collections.StringList entlow40;
-public Collections.StringList entlow20;
-
-public Collections.StringList entprof80;
-public Collections.StringList entprof60;
-public Collections.StringList entprof40;
-public Collections.StringList entprof20;
-
-public Collections.StringList entethics1;
-public Collections.StringList entethics2;
-public Collections.StringList itemimp;
-public Collections.StringList entcommon;
-public Collections.StringList sitetype;
-
-public Collections.StringList art_facet;
-public Collections.StringList art_image;
-
-public bool clothes;
-
-public System.Array Cb1;
-public System.Array Cb2;
-public System.Array Cb3;
-public System.Array Vb1;
-public System.Array Vb2;
-public System.Array Vb3;
-
-
-public Collections.StringList c1;
-public Collections.StringList c2;
-public Collections.StringList c3;
-public Collections.StringList v1;
-public Collections.StringList v2;
-public Collections.StringList v3;
 public void wordcrafterstart( )
 {
 

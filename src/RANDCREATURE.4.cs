@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using RuntimeLibrary;
-using ArrayLibrary;
-using dataset;
 using Collections;
-using CollectionsEx;
 using FileIO;
 using MathLibrary;
 using Microsoft.Win32;

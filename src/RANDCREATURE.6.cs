@@ -1,47 +1,7 @@
 namespace RANDCREATURE
 {
-    public class RANDCREATURE
+    public partial class RANDCREATURE
     {
-        public Collections.IntegerList Prefix;
-
-        public System.Array FixString;
-
-        public Collections.StringList FixCV;
-
-        public int totalfails;
-
-        public System.Array wordsym;
-
-        public Collections.StringList cs;
-
-        public Collections.StringList cm;
-
-        public Collections.StringList ce;
-
-        public Collections.StringList vs;
-
-        public Collections.StringList vm;
-
-        public Collections.StringList ve;
-
-        public Collections.StringList addedlist;
-
-        public double avglength;
-
-        public double avgparts;
-
-        public Collections.StringList vowellist;
-
-        public Collections.StringList consolist;
-
-        public Collections.StringList swaplist;
-
-        public int fails;
-
-        public int uberfails;
-
-        public int lengthadd;
-
         #region Functions
 
         /// <summary>

@@ -136,8 +136,9 @@ namespace RANDCREATURE
 
 		public static RANDCREATURE Global;
 		/// <summary>
-		/// Fills tagdata and entitydata from Randomdat.txt. The lists are appended to and never
-		/// cleared, so calling this twice loads every line twice.
+		/// Fills tagdata and entitydata from Randomdat.txt, and keeps every line read, comments
+		/// included, in alldata in order, so that stuffinit can rewrite the file. The lists are
+		/// appended to and never cleared, so calling this twice loads every line twice.
 		/// </summary>
 		public void RandomData ()
 		{
@@ -149,6 +150,7 @@ namespace RANDCREATURE
 			while (!file.EndOfFile)
 			{
 				string fulldataline = file.ReadLine();
+				alldata.Add(fulldataline);
 				// Comment lines starting with "//" and blank lines are skipped. The blank test
 				// ignores case, which makes no difference for an empty string.
 				if ((fulldataline.StartsWith("//") == _trueValue) || (String.Equals(fulldataline, "", StringComparison.CurrentCultureIgnoreCase) == _trueValue))
