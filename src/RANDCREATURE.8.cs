@@ -147,8 +147,8 @@ namespace RANDCREATURE
             this.friendlywords = new Collections.StringList();
             this.secondwords = new Collections.StringList();
             this.Prefix = new Collections.IntegerList();
-            // FixString is a fixed array of two StringList slots, so valid indexes are only 0 and
-            // 1.
+            // FixString is a fixed array of two StringList slots, so valid indexes are only 1 and
+            // 2.
             this.FixString = KPL.Core.Libraries.RuntimeHelper.CreateArray(typeof(Collections.StringList), new int[] { 2 });
             this.FixCV = new Collections.StringList();
             // lang starts empty. Code that builds the language name presumably appends to it.
@@ -159,7 +159,7 @@ namespace RANDCREATURE
             this.fixes = new Collections.StringList();
             this.allprint = new Collections.StringList();
             // wordsym has exactly 4096 IntegerList slots. Any index used with it must stay between
-            // 0 and 4095.
+            // 1 and 4096.
             this.wordsym = KPL.Core.Libraries.RuntimeHelper.CreateArray(typeof(Collections.IntegerList), new int[] { 4096 });
             this.cs = new Collections.StringList();
             this.cm = new Collections.StringList();
