@@ -379,8 +379,10 @@ namespace RANDCREATURE
 		{
 			bool fh = true;
 			if (R01 () == fh) {
+				dscAdj.Add (f);
 				return;
 			}
+			dscNoun.Add (l);
 		}
 
 		/// <summary>

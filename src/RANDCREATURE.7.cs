@@ -9,8 +9,8 @@ namespace RANDCREATURE
         [EntryPointMethod]
         public void Run()
         {
-            // This is kept outside the per-creature loop on purpose, because the cluster
-            // calculation divides the previous value rather than rolling a fresh one.
+            // The minimum cluster size of the latest rare creature, set from its maximum in the
+            // creature loop.
             double clusterSeed = 0;
             int creatureCount = 0;
             int printY = 0;
@@ -463,7 +463,8 @@ namespace RANDCREATURE
                             if (StringLibrary.Strings.StartsWith(tagLine, "+"))
                             {
                                 pendingGroup = true;
-                                groupLines.Add(tagLine);
+                                // The '+' marker is dropped, as the tag lines drop theirs.
+                                groupLines.Add(StringLibrary.Strings.Remove(tagLine, 1, 1));
                             }
                             else
                             {
@@ -471,9 +472,8 @@ namespace RANDCREATURE
                                 if (pendingGroup)
                                 {
                                     pendingGroup = false;
-                                    // groupLines is never cleared, so later groups in the same
-                                    // creature draw from every '+' line collected so far.
                                     words = StringLibrary.Strings.Split(groupLines.Item(MathLibrary.Math.Random(1, groupLines.Count)), ":");
+                                    groupLines.Clear();
                                 }
                                 else
                                 {
@@ -496,7 +496,7 @@ namespace RANDCREATURE
                                     {
                                         if (isAdj)
                                         {
-                                            adjlist.Add(word);
+                                            dscAdj.Add(word);
                                         }
                                         else if (isNoun)
                                         {
@@ -574,11 +574,10 @@ namespace RANDCREATURE
                 if (!ordinary)
                 {
                     double clusterMax = MathLibrary.Math.Random(1, 10);
-                    // clusterSeed is declared outside the creature loop, so it carries over from
-                    // one rare creature to the next. It starts at 0. Dividing by 1..5 and rounding
-                    // can reach 0, so Max(...,1) keeps it at least 1. For example, Round(0/3) is
-                    // 0, which is raised to 1.
-                    clusterSeed = MathLibrary.Math.Max(MathLibrary.Math.Round(clusterSeed / MathLibrary.Math.RandomDecimal(1, 5)), 1);
+                    // The minimum cluster size is the maximum divided by a random 1..5 and
+                    // rounded, so it is never above the maximum. Rounding can reach 0, so
+                    // Max(...,1) keeps it at least 1. For example, 8/2 gives [CLUSTER_NUMBER:4:8].
+                    clusterSeed = MathLibrary.Math.Max(MathLibrary.Math.Round(clusterMax / MathLibrary.Math.RandomDecimal(1, 5)), 1);
                     if (clusterSeed == 1)
                     {
                         solitary = true;
@@ -1388,13 +1387,15 @@ namespace RANDCREATURE
                     parts = StringLibrary.Strings.Replace(parts, ":TENTACLE_MOUTH", "");
                     parts = StringLibrary.Strings.Replace(parts, ":TENTACLE_TEETH", "");
                 }
-                prefadd(parts, preferences);
                 // The body tag was opened without its closing bracket, such as "[BODY:QUADRUPED".
                 // Nothing is added to ttl between the body roll and here, so the last item is
                 // still that tag. The chosen parts and the "]" are appended to it, for example
                 // "[BODY:QUADRUPED:MOUTH:2EYES]".
                 ttl.SetItem(ttl.Count, ttl.Item(ttl.Count) + parts);
                 ttl.SetItem(ttl.Count, ttl.Item(ttl.Count) + "]");
+                // The rules on body types and on closing brackets read the finished tag.
+                string bodyTag = ttl.Item(ttl.Count);
+                prefadd(bodyTag, preferences);
                 // Bodies without a brain or eyes get the tags that let them move and see anyway.
                 // The tag data may already have set these flags, which stops the tags being
                 // doubled.
@@ -1658,7 +1659,7 @@ namespace RANDCREATURE
                     ttl.Add("\t[USE_MATERIAL_TEMPLATE:FLESH:MUSCLE_TEMPLATE]");
                     ttl.Add("\t[USE_TISSUE_TEMPLATE:FLESH:MUSCLE_TEMPLATE]");
                     ttl.Add("\t[TISSUE_LAYER:BY_CATEGORY:ALL:FLESH]");
-                    if (partsHave("BASIC_1PARTBODY"))
+                    if (StringLibrary.Strings.IndexOf(bodyTag, "BASIC_1PARTBODY", 1, true) != -1)
                     {
                         dscNoun.Add("ball of skin");
                     }
@@ -1926,7 +1927,7 @@ namespace RANDCREATURE
                 {
                     ttl.Add("\t[BODY_APPEARANCE_MODIFIER:LENGTH:80:95:98:100:102:105:120]");
                     dscVerb.Add("tunnels through the rocks");
-                    if (partsHave("BASIC_1PARTBODY"))
+                    if (StringLibrary.Strings.IndexOf(bodyTag, "BASIC_1PARTBODY", 1, true) != -1)
                     {
                         dscDesc.Add("hundreds of feet moving along the bottom of its body");
                     }
@@ -2241,7 +2242,7 @@ namespace RANDCREATURE
                     {
                         int colorIndex = MathLibrary.Math.Random(1, scalelist.Count);
                         ttl.Add("\t\t[SET_TL_GROUP:BY_CATEGORY:ALL:SCALE]");
-                        ttl.Add("\t\t\t[TL_COLOR_MODIFIER:" + scalelist.Item(colorIndex) + ":1]");
+                        ttl.Add("\t\t\t[TL_COLOR_MODIFIER:" + scalelist.Item(colorIndex) + "]");
                         ttl.Add("\t\t\t\t[TLCM_NOUN:scales:PLURAL]");
                         ttl.SetItem(4, "\t[COLOR:" + scalecolor.Item(colorIndex) + "]");
                         dscAdj.Add(ColorToString(scalelist.Item(colorIndex)));
