@@ -20,6 +20,7 @@ namespace RuntimeLibrary
 		private static TextBox consoleText;
 		private static TextBox input;
 		private static ToolStripStatusLabel status;
+		private static PictureBox drawing;
 		private static readonly BlockingCollection<string> typedLines = new BlockingCollection<string>();
 		private static readonly List<Tuple<string, Font, Point>> printed = new List<Tuple<string, Font, Point>>();
 
@@ -56,7 +57,7 @@ namespace RuntimeLibrary
 				form = new Form();
 				form.Width = 800;
 				form.Height = 600;
-				PictureBox drawing = new PictureBox();
+				drawing = new PictureBox();
 				drawing.Dock = DockStyle.Fill;
 				drawing.BackColor = Color.White;
 				drawing.Paint += delegate(object sender, PaintEventArgs e)
@@ -153,7 +154,7 @@ namespace RuntimeLibrary
 			Invoke(delegate
 			{
 				printed.Add(Tuple.Create(text, font, position));
-				form.Controls[0].Invalidate();
+				drawing.Invalidate();
 			});
 		}
 	}
