@@ -37,20 +37,17 @@ namespace RANDCREATURE.Tests
 			File.WriteAllText(PathOf("Randomdat.txt"), File.ReadAllText(PathOf("Randomdat.txt")).Replace("Clothing=?", "Clothing=" + value));
 		}
 
-		public RANDCREATURE Start()
+		public void Start()
 		{
-			RANDCREATURE program = new RANDCREATURE();
-			Thread thread = new Thread(program.Run);
+			Thread thread = new Thread(new RANDCREATURE().Run);
 			thread.IsBackground = true;
 			thread.Start();
-			return program;
 		}
 
 		/// <summary>Waits until the console area shows the prompt, then types the answer and Enter.</summary>
 		public void Answer(string prompt, string answer)
 		{
 			Form window = null;
-			TextBox shown = null;
 			TextBox input = null;
 			Until(delegate
 			{
@@ -63,9 +60,8 @@ namespace RANDCREATURE.Tests
 				window.Invoke(new Action(delegate
 				{
 					TextBox[] boxes = window.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<TextBox>().ToArray();
-					shown = boxes.First(b => b.ReadOnly);
 					input = boxes.First(b => !b.ReadOnly);
-					asked = input.Parent.Visible && shown.Text.Contains(prompt);
+					asked = input.Parent.Visible && boxes.First(b => b.ReadOnly).Text.Contains(prompt);
 				}));
 				return asked;
 			});
