@@ -461,9 +461,9 @@ a = ConsoleLibrary.Console.ConsoleReadInt("Do you want the generated civs to hav
 if (a == 1)
 {
 clothes = true;
-// alldata must hold a line that reads exactly "Clothing=?". That line is replaced in place so the
-// saved file keeps its line order.
-alldata.SetItem(alldata.IndexOf("Clothing=?"), "Clothing=1");
+// The setting's line, under either key and in any letter case, is replaced in place so the saved
+// file keeps its line order.
+alldata.SetItem(alldata.IndexOf(entitydata.Item(30)), "Clothing=1");
 // The cached copy in entitydata is updated too, so it matches the saved file.
 entitydata.SetItem(30, "Clothing=1");
 }
@@ -472,7 +472,7 @@ else
 if (a == 0)
 {
 clothes = false;
-alldata.SetItem(alldata.IndexOf("Clothing=?"), "Clothing=0");
+alldata.SetItem(alldata.IndexOf(entitydata.Item(30)), "Clothing=0");
 entitydata.SetItem(30, "Clothing=0");
 }
 }

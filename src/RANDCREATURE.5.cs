@@ -496,6 +496,11 @@ namespace RANDCREATURE
 						for(int loopi2=fixx;loopi2<=StringLibrary.Strings.Length(word);loopi2++) {
 							if(consolist.Contains(StringLibrary.Strings.SubString(word,loopi2,1))==true) {
 								word2 += StringLibrary.Strings.SubString(word,loopi2,1);
+								// A run that reaches the last letter moves the scan past the end,
+								// so the outer loop's later passes do not add it again.
+								if(loopi2==StringLibrary.Strings.Length(word)) {
+									fixx = loopi2+1;
+								}
 							}
 							else {
 								// When the run is empty at its first position, a swapper character
@@ -526,6 +531,9 @@ namespace RANDCREATURE
 						for(int loopi2=fixx;loopi2<=StringLibrary.Strings.Length(word);loopi2++) {
 							if(vowellist.Contains(StringLibrary.Strings.SubString(word,loopi2,1))==true) {
 								word2 += StringLibrary.Strings.SubString(word,loopi2,1);
+								if(loopi2==StringLibrary.Strings.Length(word)) {
+									fixx = loopi2+1;
+								}
 							}
 							else {
 								if(loopi2==fixx) {

@@ -147,9 +147,12 @@ namespace RANDCREATURE
                         }
                     }
                 }
-                // Both branches add one, which counts the final run, so any non-empty word yields
-                // at least 1.
-                if (cv == false)
+                // Both branches add one, which counts the run still open at the end. A word of a
+                // single run counted it at the read past its last letter, which leaves none open.
+                if (lastletter == "")
+                {
+                }
+                else if (cv == false)
                 {
                     count += 1;
                 }

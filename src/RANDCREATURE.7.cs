@@ -1860,7 +1860,7 @@ namespace RANDCREATURE
                 // 10000, and divided by 20 again gives a baby of 500.
                 double childSize = MathLibrary.Math.Round(adultSize / MathLibrary.Math.Random(2, 25));
                 double babySize = MathLibrary.Math.Round(childSize / MathLibrary.Math.Random(10, 50));
-                if (maxAge > 100)
+                if (maxAgeTop > 100)
                 {
                     dscVerb.Add("lives to an old age");
                 }

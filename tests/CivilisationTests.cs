@@ -33,5 +33,23 @@ namespace RANDCREATURE.Tests
 			}
 			Assert.Equal(words.Length, Regex.Matches(language, @"\[T_WORD:").Count);
 		}
+
+		[Fact]
+		public void SplitwordFilesEachRunOfAWordOnce()
+		{
+			RANDCREATURE program = new RANDCREATURE();
+			program.CorV();
+			program.Splitword("bat");
+			program.Splitword("stra");
+			Assert.Equal(new[] { "b", "str" }, Items(program.cs));
+			Assert.Equal(new[] { "a" }, Items(program.vm));
+			Assert.Equal(new[] { "t" }, Items(program.ce));
+			Assert.Equal(new[] { "a" }, Items(program.ve));
+		}
+
+		private static string[] Items(Collections.StringList list)
+		{
+			return Enumerable.Range(1, list.Count).Select(list.Item).ToArray();
+		}
 	}
 }
