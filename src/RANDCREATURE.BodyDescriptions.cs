@@ -14,7 +14,6 @@ namespace RANDCREATURE
 		/// </summary>
 		public void prefadd (string nowthis, StringList preflist)
 		{
-			bool fh = true;
 			int a = 0;
 			//Add all skull selections here
 			if (Strings.IndexOf (nowthis, "SKULL", 1, true) != -1) { // does not check for ! (SKULL)S 
@@ -175,8 +174,7 @@ namespace RANDCREATURE
 				} else if (d == 8) {
 					// Both branches list "eight eyes" and "spider-like eyes" in preflist. Only the
 					// visible phrase is picked at random.
-					bool bored = Math.Random (0, 1) == 0;
-					if (bored) {
+					if (Math.Random (0, 1) == 0) {
 						dscDesc.Add ("eight eyes");
 					} else {
 						dscDesc.Add ("spider-like eyes");
@@ -195,8 +193,7 @@ namespace RANDCREATURE
 				preflist.Add ("mouths");
 				// "TENTACLE_MOUTH" also contains "MOUTH". Those creatures skip the gaping mouth
 				// here and get their own phrase further down.
-				bool cool = Strings.IndexOf (nowthis, "TENTACLE_MOUTH", 1, true) != -1;
-				if (!cool) {
+				if (Strings.IndexOf (nowthis, "TENTACLE_MOUTH", 1, true) == -1) {
 					dscDesc.Add ("a gaping mouth");
 				}
 			} else if (Strings.IndexOf (nowthis, "PROBOSCIS", 1, true) == -1) {
@@ -231,8 +228,7 @@ namespace RANDCREATURE
 			}
 			if (Strings.IndexOf (nowthis, "EARS", 1, true) != -1) {
 				preflist.Add ("ears");
-				// fh is always true, so this condition is just the result of R01.
-				if (R01 () == fh) {
+				if (R01 ()) {
 					dscDesc.Add ("large ears");
 				} else {
 					dscDesc.Add ("pointed ears");
@@ -295,15 +291,15 @@ namespace RANDCREATURE
 			// called.
 			if (Strings.IndexOf (nowthis, "WINGS", 1, true) != -1) {
 				if (!flies) {
-					if (R01 () == fh) {
+					if (R01 ()) {
 						dscDesc.Add ("wings that fall limp at its side");
-					} else if (R01 () == fh) {
+					} else if (R01 ()) {
 						dscDesc.Add ("heavy, useless wings");
 					} else {
 						dscDesc.Add ("tiny, worthless wings");
 					}
 					dscAdj.Add ("flightless");
-				} else if (R01 () == fh) {
+				} else if (R01 ()) {
 					dscVerb.Add ("flies with bat wings");
 				} else {
 					dscDesc.Add ("great, majestic wings");
@@ -377,8 +373,7 @@ namespace RANDCREATURE
 
 		public void FORL (string f, string l)
 		{
-			bool fh = true;
-			if (R01 () == fh) {
+			if (R01 ()) {
 				dscAdj.Add (f);
 				return;
 			}

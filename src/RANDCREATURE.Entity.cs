@@ -16,7 +16,6 @@ namespace RANDCREATURE
 		////////////////////////////////////////
 		public void AddEntity(string name, string name2) {
 		
-		 bool tf = true;
 		entitycount= entitycount + 1;
 		Shell.Status("Civilization " + entitycount.ToString());
 		LangCreate (name2, entitycount);
@@ -26,7 +25,6 @@ namespace RANDCREATURE
 		qwas.WriteLine("	[DIGGER:ITEM_WEAPON_PICK]" );
 		//weapons
 		int n = 0;
-		StringList temp000 = new StringList ();
 		for (n = 1; n <= entweapon.Count; n ++) {
 		// Random(0,99) gives 100 values, so "< 40" passes on 0..39, a 40% chance. Every item-list
 		// loop below uses the same test, and the number is the chance in percent.
@@ -136,19 +134,19 @@ namespace RANDCREATURE
 		qwas.WriteLine("	[CULL_SYMBOL:ALL:" + entsymbol.Item(MathLibrary.Math.Random(1,entsymbol.Count)) + "]" );
 		}
 		//civ names
-		if ((MathLibrary.Math.Random(1,5) == 1) == true) {
+		if (MathLibrary.Math.Random(1,5) == 1) {
 			
 		qwas.WriteLine("	[SELECT_SYMBOL:CIV:NAME_ENTITY_KINGDOM]" );
 		qwas.WriteLine("	[SELECT_SYMBOL:SITE:NAME_ENTITY_TOWN_FOUNDER]" );
 		}
 		//adventure tier
-		if ((MathLibrary.Math.Random(0,4) < 3) == true) {
+		if (MathLibrary.Math.Random(0,4) < 3) {
 		qwas.WriteLine("	[ADVENTURE_TIER:4]" );
 		}
 		//color
 		qwas.WriteLine("	[FRIENDLY_COLOR:7:0:1]" );
 		//clothing
-		if (clothes == tf) {
+		if (clothes) {
 		qwas.WriteLine("	[CLOTHING]" );
 		}
 		//top tier traits

@@ -15,23 +15,17 @@ namespace RANDCREATURE
 			friendlywords.Clear();
 			secondwords.Clear();
 			Prefix.Clear();
-			Collections.StringList templist1;
-			{int foriterand3;int fortimevariable3=1; 
-			for(foriterand3 = fortimevariable3; foriterand3<=(2); foriterand3++) {
-			templist1 = (Collections.StringList)FixString.GetValue(foriterand3);
-			templist1.Clear();
-			}}
+			for(int fix = 1; fix<=(2); fix++) {
+			((Collections.StringList)FixString.GetValue(fix)).Clear();
+			}
 			FixCV.Clear();
 			totalfails = 0;
 			Wordlength.Clear();
 			fixes.Clear();
 			allprint.Clear();
-			Collections.IntegerList templist2;
-			{int foriterand2;int fortimevariable2=1; 
-			for(foriterand2 = fortimevariable2; foriterand2<=(4096); foriterand2++) {
-			templist2 = (Collections.IntegerList)wordsym.GetValue(foriterand2);
-			templist2.Clear();
-			}}
+			for(int n = 1; n<=(4096); n++) {
+			((Collections.IntegerList)wordsym.GetValue(n)).Clear();
+			}
 			cs.Clear();
 			cm.Clear();
 			ce.Clear();
@@ -70,14 +64,10 @@ namespace RANDCREATURE
 			string friendly = (string)fields.GetValue(2);
 
 			if(StringLibrary.Strings.IndexOf((string)fields.GetValue(2),"_",1)!=-1) {
-				Array templist3;
-				templist3 = StringLibrary.Strings.Split((string)fields.GetValue(2),"_",false);
-				friendly = (string)templist3.GetValue(1);
+				friendly = (string)StringLibrary.Strings.Split((string)fields.GetValue(2),"_",false).GetValue(1);
 			}
 			else if(StringLibrary.Strings.IndexOf((string)fields.GetValue(2)," ",1)!=-1) {
-				Array templist4;
-				templist4 = StringLibrary.Strings.Split((string)fields.GetValue(2)," ",false);
-				friendly = (string)templist4.GetValue(1);
+				friendly = (string)StringLibrary.Strings.Split((string)fields.GetValue(2)," ",false).GetValue(1);
 			}
 			else if(StringLibrary.Strings.IndexOf((string)fields.GetValue(2),"VERB",1)!=-1) {
 				friendly = StringLibrary.Strings.Replace((string)fields.GetValue(2),"VERB","",true);
@@ -94,11 +84,10 @@ namespace RANDCREATURE
 			Wordlength.Add(StringLibrary.Strings.Length(friendly));
 			}
 			file.Close();
-			{int foriterand1;int fortimevariable1=1; 
-			for(foriterand1 = fortimevariable1; foriterand1<=(Words.Count); foriterand1++) {
-			avglength += StringLibrary.Strings.Length(secondwords.Item(foriterand1));
-			avgparts += Findparts(secondwords.Item(foriterand1));
-			}}
+			for(int n = 1; n<=(Words.Count); n++) {
+			avglength += StringLibrary.Strings.Length(secondwords.Item(n));
+			avgparts += Findparts(secondwords.Item(n));
+			}
 			friendlywords.Clear();
 			// Integer division by Words.Count; an empty word file makes Words.Count zero and this
 			// divides by zero.
@@ -107,8 +96,7 @@ namespace RANDCREATURE
 			avglength = 0;
 			avgparts = 0;
 			
-			int templist5;
-			templist5 = 0;
+			int symbolcount = 0;
 			string word = "";
 			
 			file = FileIO.FileIO.OpenTextFile("language_SYM.txt");
@@ -128,7 +116,7 @@ namespace RANDCREATURE
 					Symbols.Add(StringLibrary.Strings.Replace((string)fields.GetValue(2),"]","",false));
 					// Counts SYMBOL lines so far, which makes it the 1-based index of the latest
 					// entry in Symbols.
-					templist5+=1;
+					symbolcount+=1;
 
 				}
 				else if(string.Equals((string)fields.GetValue(1),"\t[S_WORD",System.StringComparison.CurrentCultureIgnoreCase)==true) {
@@ -136,8 +124,7 @@ namespace RANDCREATURE
 					// Words.IndexOf gives the 1-based position of the S_WORD name in Words, so
 					// that word's list in wordsym gets the number of the SYMBOL most recently read
 					// above it.
-					Collections.IntegerList templist6;templist6=(Collections.IntegerList)wordsym.GetValue(Words.IndexOf(StringLibrary.Strings.Replace((string)fields.GetValue(2),"]","",false)));
-					templist6.Add(templist5);
+					((Collections.IntegerList)wordsym.GetValue(Words.IndexOf(StringLibrary.Strings.Replace((string)fields.GetValue(2),"]","",false)))).Add(symbolcount);
 
 				}
 			}
@@ -157,10 +144,8 @@ namespace RANDCREATURE
 			string VM = "";
 			string CM = "";
 			string CS = "";
-			Collections.StringList templist7;templist7=(Collections.StringList)FixString.GetValue(1);
-			templist7.Clear();
-			Collections.StringList templist8;templist8=(Collections.StringList)FixString.GetValue(2);
-			templist8.Clear();
+			((Collections.StringList)FixString.GetValue(1)).Clear();
+			((Collections.StringList)FixString.GetValue(2)).Clear();
 			fixes.Clear();
 			fails = 0;
 			avgparts = startParts;
@@ -186,22 +171,20 @@ namespace RANDCREATURE
 			Splitword(word);
 			avgparts += Findparts(word);
 
-			{int foriterand4;int fortimevariable4=1; 
-			for(foriterand4 = fortimevariable4; foriterand4<=((i-3)); foriterand4++) {
+			for(int n = 1; n<=((i-3)); n++) {
 			word = WordCrafterB(RuntimeLibrary.Shell.ConvertToBoolean(MathLibrary.Math.Random(0,1)),MathLibrary.Math.Random(2,8));
 			DFLC.Write(word+",");
 			Splitword(word);
 			avgparts += Findparts(word);
-			}}
+			}
 			DFLC.WriteLine("");
 			// Turns the summed length into a ratio to the dictionary average; with 16 words
 			// totalling 96 letters and reglength 4, avglength becomes 96/16/4 = 1.5.
 			avglength = avglength/i/reglength;
 			avgparts = avgparts/i/regparts;
-			{int foriterand5;int fortimevariable5=1; 
-			for(foriterand5 = fortimevariable5; foriterand5<=(Symbols.Count); foriterand5++) {
+			for(int symbol = 1; symbol<=(Symbols.Count); symbol++) {
 			
-			RuntimeLibrary.Shell.Status("Language "+RuntimeLibrary.Shell.ConvertToString(lc)+", symbol "+RuntimeLibrary.Shell.ConvertToString(foriterand5));
+			RuntimeLibrary.Shell.Status("Language "+RuntimeLibrary.Shell.ConvertToString(lc)+", symbol "+RuntimeLibrary.Shell.ConvertToString(symbol));
 			// Chooses prefix when the roll falls below the count of start pieces, so prefix odds
 			// are roughly (cs+vs)/(all four pools); the strict < makes the tie value pick suffix.
 			if(MathLibrary.Math.Random(1,cs.Count+vs.Count+ce.Count+ve.Count)<cs.Count+vs.Count) {
@@ -213,12 +196,12 @@ namespace RANDCREATURE
 			bool useConsonant;
 			// A prefix starts with a consonant with odds cs/(cs+vs); for a suffix, line 204 uses a
 			// strict <, so a roll equal to ce.Count picks a vowel ending.
-			if(Prefix.Item(foriterand5)==1 && MathLibrary.Math.Random(1,(cs.Count+vs.Count))<=cs.Count) {
+			if(Prefix.Item(symbol)==1 && MathLibrary.Math.Random(1,(cs.Count+vs.Count))<=cs.Count) {
 				useConsonant = true;
 			}
 			else {
 				bool endConsonant;
-				if(Prefix.Item(foriterand5)==0 && MathLibrary.Math.Random(1,(ce.Count+ve.Count))<ce.Count) {
+				if(Prefix.Item(symbol)==0 && MathLibrary.Math.Random(1,(ce.Count+ve.Count))<ce.Count) {
 					endConsonant = true;
 				}
 				else {
@@ -233,7 +216,7 @@ namespace RANDCREATURE
 			if(useConsonant==true) {
 				
 				FixCV.Add("c");
-				if(Prefix.Item(foriterand5)==1) {
+				if(Prefix.Item(symbol)==1) {
 					CS = cs.Item(MathLibrary.Math.Random(1,cs.Count));
 					VM = vm.Item(MathLibrary.Math.Random(1,vm.Count));
 					CM = cm.Item(MathLibrary.Math.Random(1,cm.Count));
@@ -245,19 +228,17 @@ namespace RANDCREATURE
 					// characters.
 					bool fits = shortMiddle==true && StringLibrary.Strings.Length(CM)<3;
 					if(fits==true) {
-						Collections.StringList templist9;templist9=(Collections.StringList)FixString.GetValue(1);
 						// FixString list 1 holds a two-piece short form and list 2 the full
 						// three-piece form, added at the same index as FixCV and Prefix.
-						templist9.Add(CS+VM);
-						Collections.StringList templist10;templist10=(Collections.StringList)FixString.GetValue(2);
-						templist10.Add(CS+VM+CM);
+						((Collections.StringList)FixString.GetValue(1)).Add(CS+VM);
+						((Collections.StringList)FixString.GetValue(2)).Add(CS+VM+CM);
 						fixes.Add(CS+VM+CM);
 					}
 					else {
 						// Rejection steps the loop counter back so the same symbol is retried, and
 						// drops the FixCV and Prefix entries just added to keep all per-symbol
 						// lists the same length.
-						foriterand5--;
+						symbol--;
 						fails+=1;
 						FixCV.RemoveAt(FixCV.Count);
 						Prefix.RemoveAt(Prefix.Count);
@@ -278,14 +259,12 @@ namespace RANDCREATURE
 					bool shortMiddle = shortStart==true && StringLibrary.Strings.Length(VM)<3;
 					bool fits = shortMiddle==true && StringLibrary.Strings.Length(CM)<3;
 					if(fits==true) {
-						Collections.StringList templist11;templist11=(Collections.StringList)FixString.GetValue(1);
-						templist11.Add(VM+CS);
-						Collections.StringList templist12;templist12=(Collections.StringList)FixString.GetValue(2);
-						templist12.Add(CM+VM+CS);
+						((Collections.StringList)FixString.GetValue(1)).Add(VM+CS);
+						((Collections.StringList)FixString.GetValue(2)).Add(CM+VM+CS);
 						fixes.Add(CM+VM+CS);
 					}
 					else {
-						foriterand5--;
+						symbol--;
 						fails+=1;
 						FixCV.RemoveAt(FixCV.Count);
 						Prefix.RemoveAt(Prefix.Count);
@@ -299,7 +278,7 @@ namespace RANDCREATURE
 			else {
 
 				FixCV.Add("v");
-				if(Prefix.Item(foriterand5)==1) {
+				if(Prefix.Item(symbol)==1) {
 					CS = vs.Item(MathLibrary.Math.Random(1,vs.Count));
 					VM = cm.Item(MathLibrary.Math.Random(1,cm.Count));
 					CM = vm.Item(MathLibrary.Math.Random(1,vm.Count));
@@ -308,14 +287,12 @@ namespace RANDCREATURE
 					bool shortMiddle = shortStart==true && StringLibrary.Strings.Length(VM)<3;
 					bool fits = shortMiddle==true && StringLibrary.Strings.Length(CM)<3;
 					if(fits==true) {
-						Collections.StringList templist13;templist13=(Collections.StringList)FixString.GetValue(1);
-						templist13.Add(CS+VM);
-						Collections.StringList templist14;templist14=(Collections.StringList)FixString.GetValue(2);
-						templist14.Add(CS+VM+CM);
+						((Collections.StringList)FixString.GetValue(1)).Add(CS+VM);
+						((Collections.StringList)FixString.GetValue(2)).Add(CS+VM+CM);
 						fixes.Add(CS+VM+CM);
 					}
 					else {
-						foriterand5--;
+						symbol--;
 						fails+=1;
 						FixCV.RemoveAt(FixCV.Count);
 						Prefix.RemoveAt(Prefix.Count);
@@ -334,14 +311,12 @@ namespace RANDCREATURE
 					bool shortMiddle = shortStart==true && StringLibrary.Strings.Length(VM)<3;
 					bool fits = shortMiddle==true && StringLibrary.Strings.Length(CM)<3;
 					if(fits==true) {
-						Collections.StringList templist15;templist15=(Collections.StringList)FixString.GetValue(1);
-						templist15.Add(VM+CS);
-						Collections.StringList templist16;templist16=(Collections.StringList)FixString.GetValue(2);
-						templist16.Add(CM+VM+CS);
+						((Collections.StringList)FixString.GetValue(1)).Add(VM+CS);
+						((Collections.StringList)FixString.GetValue(2)).Add(CM+VM+CS);
 						fixes.Add(CM+VM+CS);
 					}
 					else {
-						foriterand5--;
+						symbol--;
 						fails+=1;
 						FixCV.RemoveAt(FixCV.Count);
 						Prefix.RemoveAt(Prefix.Count);
@@ -352,7 +327,7 @@ namespace RANDCREATURE
 					}
 				}
 			}
-			}}
+			}
 			if(generated==false) {
 				RuntimeLibrary.Shell.Status("Resetting Language Generator");
 				RuntimeLibrary.Shell.Delay(500);
@@ -363,13 +338,11 @@ namespace RANDCREATURE
 			ti.Start();
 			int wordWriteCount = 0;
 			DFLC.WriteLine("[TRANSLATION:"+StringLibrary.Strings.ToUpperCase(lang)+"]");
-			{int foriterand6;int fortimevariable6=1; 
 			// Goes over word lengths 1 to 50, and any word whose friendly form is longer than 50
 			// characters is never written; the order does not survive the later Sort.
-			for(foriterand6 = fortimevariable6; foriterand6<=(50); foriterand6++) {
-			{int foriterand7;int fortimevariable7=1; 
-			for(foriterand7 = fortimevariable7; foriterand7<=(Words.Count); foriterand7++) {
-			if(Wordlength.Item(foriterand7)==foriterand6) {
+			for(int length = 1; length<=(50); length++) {
+			for(int n = 1; n<=(Words.Count); n++) {
+			if(Wordlength.Item(n)==length) {
 				wordWriteCount++;
 				// Limits status updates to about one per elapsed timer unit instead of one per
 				// word.
@@ -378,17 +351,16 @@ namespace RANDCREATURE
 					RuntimeLibrary.Shell.Status("Creature "+RuntimeLibrary.Shell.ConvertToString(Loopx)+", language "+RuntimeLibrary.Shell.ConvertToString(lc)+", word "+RuntimeLibrary.Shell.ConvertToString(wordWriteCount));
 					ti.Reset();
 				}
-				allprint.Add("\t[T_WORD:"+Words.Item(foriterand7)+":"+WordCrafter(Words.Item(foriterand7),foriterand7)+"]");
+				allprint.Add("\t[T_WORD:"+Words.Item(n)+":"+WordCrafter(Words.Item(n),n)+"]");
 			}
-			}}
-			}}
+			}
+			}
 			// Output lines are sorted as whole strings, so the order follows the T_WORD text, not
 			// the word length.
 			allprint.Sort();
-			{int foriterand8;int fortimevariable8=1; 
-			for(foriterand8 = fortimevariable8; foriterand8<=(allprint.Count); foriterand8++) {
-			DFLC.WriteLine(allprint.Item(foriterand8));
-			}}
+			for(int n = 1; n<=(allprint.Count); n++) {
+			DFLC.WriteLine(allprint.Item(n));
+			}
 			DFLC.WriteLine("");
 			RuntimeLibrary.Shell.SetWindowTitle("Mivetec's RandCreatures                                                                                                                                                                      ");
 		}
@@ -443,7 +415,6 @@ namespace RANDCREATURE
 				bool consonant = false;
 				
 				string word2 = "";
-				int loopx = 0;
 				int fixx = 0;
 				word2 = StringLibrary.Strings.SubString(word,1,1);
 				if(consolist.Contains(word2)==true) {
@@ -490,8 +461,7 @@ namespace RANDCREATURE
 					consonant = true;
 				}
 				
-				loopx = fixx;
-				for(int loopi=loopx;loopi<=StringLibrary.Strings.Length(word)+1;loopi++) {
+				for(int loopi=fixx;loopi<=StringLibrary.Strings.Length(word)+1;loopi++) {
 					if(consonant==true) {
 						for(int loopi2=fixx;loopi2<=StringLibrary.Strings.Length(word);loopi2++) {
 							if(consolist.Contains(StringLibrary.Strings.SubString(word,loopi2,1))==true) {
@@ -571,8 +541,7 @@ namespace RANDCREATURE
 					}
 				}
 			}
-			double templist17 = ct;
-			RuntimeLibrary.Shell.Status(templist17.ToString());
+			RuntimeLibrary.Shell.Status(ct.ToString());
 		}
 	}
 }

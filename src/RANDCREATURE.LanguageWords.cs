@@ -2,8 +2,6 @@ namespace RANDCREATURE
 {
     public partial class RANDCREATURE
     {
-        #region Functions
-
         /// <summary>
         /// Estimates a word's syllable count by counting alternating runs of consonants and
         /// vowel-like letters. The word is lower-cased first, so consolist, vowellist and swaplist
@@ -70,8 +68,7 @@ namespace RANDCREATURE
                     }
                     cv = true;
                 }
-                int startpoint = oldw;
-                for (w = startpoint; w <= StringLibrary.Strings.Length(word) + 1; w++)
+                for (w = oldw; w <= StringLibrary.Strings.Length(word) + 1; w++)
                 {
                     if (cv == true)
                     {
@@ -176,17 +173,13 @@ namespace RANDCREATURE
             // and ADJ markers are removed before the length is measured.
             if (StringLibrary.Strings.IndexOf(w, "_", 1) != -1)
             {
-                System.Array split = StringLibrary.Strings.Split(w, "_", false);
-                string final = (string)split.GetValue(1);
-                w = final;
+                w = (string)StringLibrary.Strings.Split(w, "_", false).GetValue(1);
             }
             else
             {
                 if (StringLibrary.Strings.IndexOf(w, " ", 1) != -1)
                 {
-                    System.Array split = StringLibrary.Strings.Split(w, " ", false);
-                    string final = (string)split.GetValue(1);
-                    w = final;
+                    w = (string)StringLibrary.Strings.Split(w, " ", false).GetValue(1);
                 }
                 else
                 {
@@ -222,22 +215,16 @@ namespace RANDCREATURE
                 bool prefix = false;
                 bool startvowel = false;
                 int syllnum = 0;
-                Collections.IntegerList wordsymcheck = (Collections.IntegerList)(wordsym.GetValue(e));
+                Collections.IntegerList wordsymcheck = (Collections.IntegerList)wordsym.GetValue(e);
                 // In about one attempt in a hundred, the recorded fix indices for entry e are
                 // ignored, and the word is built with no fixed prefix or suffix.
                 if (wordsymcheck.Count > 0 && MathLibrary.Math.Random(1, 100) != 1)
                 {
-                    wordsymcheck = (Collections.IntegerList)(wordsym.GetValue(e));
                     syllnum = wordsymcheck.Item(MathLibrary.Math.Random(1, wordsymcheck.Count));
                     // syllnum indexes Prefix, FixCV and both FixString lists, so every value
                     // stored in wordsym must lie between 1 and Prefix.Count.
                     if (syllnum > Prefix.Count)
                     {
-                        Collections.IntegerList prefixchecklist = new Collections.IntegerList();
-                        for (int i = 1; i <= wordsymcheck.Count; i++)
-                        {
-                            prefixchecklist.Add(wordsymcheck.Item(i));
-                        }
                         RuntimeLibrary.Shell.Alert("error, symcount and prefix count have dissimilar values", "Mivetec");
                         // Leaving the loop here returns an empty string, and the attempt is not
                         // counted as a failure.
@@ -337,7 +324,7 @@ namespace RANDCREATURE
                                     // This loop redraws until it finds a vowel start that contains
                                     // no swaplist entry. It never ends if every entry in vs
                                     // contains one.
-                                    while (true == true)
+                                    while (true)
                                     {
                                         string temp = vs.Item(MathLibrary.Math.Random(1, vs.Count));
                                         for (int d = 1; d <= swaplist.Count; d++)
@@ -364,7 +351,7 @@ namespace RANDCREATURE
                                     // This loop redraws until it finds a consonant start that
                                     // contains no swaplist entry. It never ends if every entry in
                                     // cs contains one.
-                                    while (true == true)
+                                    while (true)
                                     {
                                         string temp = cs.Item(MathLibrary.Math.Random(1, cs.Count));
                                         for (int d = 1; d <= swaplist.Count; d++)
@@ -396,7 +383,7 @@ namespace RANDCREATURE
                                 if (MathLibrary.Math.Random(1, cs.Count + vs.Count) <= cs.Count)
                                 {
                                     cv = "c";
-                                    while (true == true)
+                                    while (true)
                                     {
                                         string temp = vs.Item(MathLibrary.Math.Random(1, vs.Count));
                                         for (int d = 1; d <= swaplist.Count; d++)
@@ -418,7 +405,7 @@ namespace RANDCREATURE
                                 else
                                 {
                                     cv = "v";
-                                    while (true == true)
+                                    while (true)
                                     {
                                         string temp = cs.Item(MathLibrary.Math.Random(1, cs.Count));
                                         for (int d = 1; d <= swaplist.Count; d++)
@@ -494,7 +481,7 @@ namespace RANDCREATURE
                                 if (MathLibrary.Math.Random(1, cs.Count + vs.Count) <= cs.Count)
                                 {
                                     cv = "c";
-                                    while (true == true)
+                                    while (true)
                                     {
                                         string temp = vs.Item(MathLibrary.Math.Random(1, vs.Count));
                                         for (int d = 1; d <= swaplist.Count; d++)
@@ -514,7 +501,7 @@ namespace RANDCREATURE
                                 else
                                 {
                                     cv = "v";
-                                    while (true == true)
+                                    while (true)
                                     {
                                         string temp = cs.Item(MathLibrary.Math.Random(1, cs.Count));
                                         for (int d = 1; d <= swaplist.Count; d++)
@@ -549,7 +536,7 @@ namespace RANDCREATURE
                                 if (MathLibrary.Math.Random(1, cs.Count + vs.Count) <= cs.Count)
                                 {
                                     cv = "c";
-                                    while (true == true)
+                                    while (true)
                                     {
                                         string temp = vs.Item(MathLibrary.Math.Random(1, vs.Count));
                                         for (int d = 1; d <= swaplist.Count; d++)
@@ -569,7 +556,7 @@ namespace RANDCREATURE
                                 else
                                 {
                                     cv = "v";
-                                    while (true == true)
+                                    while (true)
                                     {
                                         string temp = cs.Item(MathLibrary.Math.Random(1, cs.Count));
                                         for (int d = 1; d <= swaplist.Count; d++)
@@ -628,7 +615,5 @@ namespace RANDCREATURE
             }
             return final2;
         }
-
-        #endregion
     }
 }

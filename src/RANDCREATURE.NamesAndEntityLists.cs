@@ -114,12 +114,10 @@ while (i <= RuntimeLibrary.Shell.ArrayLength(Vb3))
 
 public string WordCrafter( )
 {
-// cf holds true so that the boolean tests below compare against a variable rather than a literal.
-bool cf = true;       ///Setup
 
 // Builds candidate words until one passes the short-part check. There is no attempt limit, so the
 // return after this loop is never reached.
-while (!(false)){   //Repeat
+while (true){   //Repeat
 string a="", b="";
 
 int e = 0;
@@ -128,7 +126,7 @@ int e = 0;
 // A word starts with a vowel group or a consonant group. b records which kind of group must come
 // next, so "c" here means the word began with a vowel.
 bool c = MathLibrary.Math.Random(0, 2) == 1;       ///Start Word
-if (c == true)
+if (c)
 {
 b = "c";
 a = nvs.Item(MathLibrary.Math.Random(1, nvs.Count));
@@ -148,7 +146,7 @@ while (StringLibrary.Strings.Length(a) < (e-2))
 
 // Middle groups alternate. After each group b is flipped, so consonant and vowel groups never sit
 // next to each other in the same kind.
-if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase) == cf)         ///Middle consonant
+if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase))         ///Middle consonant
 {
 b = "v";
 a = a+ncm.Item(MathLibrary.Math.Random(1, ncm.Count));
@@ -163,7 +161,7 @@ a = a+nvm.Item(MathLibrary.Math.Random(1, nvm.Count));
          ///End of Word
 
 
-if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase) == cf)
+if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase))
 {
 a = a + nce.Item(MathLibrary.Math.Random(1, nce.Count));
 }
@@ -177,8 +175,7 @@ a = a + nve.Item(MathLibrary.Math.Random(1, nve.Count));
 System.Array q;             ///Shortword Checker
 q = StringLibrary.Strings.Split(a, " ", true);
 bool h = false;
-int g = 0;
-g = 1;
+int g = 1;
 
 string k="";
 // Array indexes here start at 1, matching the other 1-based loops in this class.
@@ -210,9 +207,8 @@ return "error";
 /// </summary>
 public string WordCrafterB( bool vowel, int howlong)
 {
-bool cf = true;       ///Setup
 
-while (!(false)){   //Repeat
+while (true){   //Repeat
 string a="", b="";
 
 
@@ -220,7 +216,7 @@ string a="", b="";
 
 
 // When vowel is true, the word starts with a v1 group and a consonant group comes next.
-if (vowel == cf)       ///Start Word
+if (vowel)       ///Start Word
 {
 b = "c";
 a = v1.Item(MathLibrary.Math.Random(1, v1.Count));
@@ -235,7 +231,7 @@ a = c1.Item(MathLibrary.Math.Random(1, c1.Count));
 while (StringLibrary.Strings.Length(a) < (howlong-2))
 {
 
-if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase) == cf)         ///Middle consonant
+if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase))         ///Middle consonant
 {
 b = "v";
 a = a+c2.Item(MathLibrary.Math.Random(1, c2.Count));
@@ -250,7 +246,7 @@ a = a+v2.Item(MathLibrary.Math.Random(1, v2.Count));
          ///End of Word
 
 
-if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase) == cf)
+if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase))
 {
 a = a + c3.Item(MathLibrary.Math.Random(1, c3.Count));
 }
@@ -262,8 +258,7 @@ a = a + v3.Item(MathLibrary.Math.Random(1, v3.Count));
 System.Array e;             ///Shortword Checker
 e = StringLibrary.Strings.Split(a, " ", true);
 bool h = false;
-int g = 0;
-g = 1;
+int g = 1;
 
 string k="";
 // If any space-separated piece is under 3 characters, the whole word is regenerated. The loop has
@@ -293,7 +288,6 @@ return "error";
 /// </summary>
 public string Pluralize( string xx)
 {
-bool cf = true;
 // gg lists the consonants that the suffix rules check for. It includes "y", so that letter also
 // counts as a consonant.
 Collections.StringList gg = new Collections.StringList();
@@ -320,14 +314,14 @@ gg.Add("y");
 gg.Add("z");
 
 // Only the "us" ending is replaced, which turns a word like "magus" into "magi".
-if (StringLibrary.Strings.EndsWith(xx, "us", true) == cf && gg.Contains(StringLibrary.Strings.SubString(xx, StringLibrary.Strings.Length(xx) - 2, 1)) == cf)
+if (StringLibrary.Strings.EndsWith(xx, "us", true) && gg.Contains(StringLibrary.Strings.SubString(xx, StringLibrary.Strings.Length(xx) - 2, 1)))
 {
 xx = StringLibrary.Strings.Remove(xx, StringLibrary.Strings.Length(xx) - 1, 2);
 xx = xx + "i";
 }
 else
 {
-if (StringLibrary.Strings.EndsWith(xx, "y", true) == cf && gg.Contains(StringLibrary.Strings.SubString(xx, StringLibrary.Strings.Length(xx) - 1, 1)) == cf)
+if (StringLibrary.Strings.EndsWith(xx, "y", true) && gg.Contains(StringLibrary.Strings.SubString(xx, StringLibrary.Strings.Length(xx) - 1, 1)))
 {
 xx = StringLibrary.Strings.Remove(xx, StringLibrary.Strings.Length(xx), 1);
 xx = xx + "ies";
@@ -348,8 +342,6 @@ return xx;
 /// </summary>
 public void stuffinit( )
 {
-// l1 holds true and serves as the comparison value for the boolean tests below.
-bool l1 = true;
 System.Array entWeapon;
 entWeapon = StringLibrary.Strings.Split(entitydata.Item(1), ",", false);
 
@@ -443,7 +435,7 @@ string clothestest;
 // values.
 clothestest = StringLibrary.Strings.ToLowerCase(entitydata.Item(30));
 
-if (string.Equals(clothestest, "clothes=false", System.StringComparison.CurrentCultureIgnoreCase) == l1 || string.Equals(clothestest, "clothes=0", System.StringComparison.CurrentCultureIgnoreCase) == l1 || string.Equals(clothestest, "clothing=false", System.StringComparison.CurrentCultureIgnoreCase) == l1 || string.Equals(clothestest, "clothing=0", System.StringComparison.CurrentCultureIgnoreCase) == l1)
+if (string.Equals(clothestest, "clothes=false", System.StringComparison.CurrentCultureIgnoreCase) || string.Equals(clothestest, "clothes=0", System.StringComparison.CurrentCultureIgnoreCase) || string.Equals(clothestest, "clothing=false", System.StringComparison.CurrentCultureIgnoreCase) || string.Equals(clothestest, "clothing=0", System.StringComparison.CurrentCultureIgnoreCase))
 {
 clothes = false;
 }
@@ -451,12 +443,12 @@ else
 {
 // "?" means the choice has not been made yet. The user is asked, and the answer is written back so
 // that the question appears only once.
-if (string.Equals(clothestest, "clothes=?", System.StringComparison.CurrentCultureIgnoreCase) == l1 || string.Equals(clothestest, "clothing=?", System.StringComparison.CurrentCultureIgnoreCase) == l1)
+if (string.Equals(clothestest, "clothes=?", System.StringComparison.CurrentCultureIgnoreCase) || string.Equals(clothestest, "clothing=?", System.StringComparison.CurrentCultureIgnoreCase))
 {
 // Keeps prompting until the user enters 0 or 1. Any other number shows an alert and asks again.
-while (1 == 1){       ///Setup
+while (true){       ///Setup
 int a;
-a = ConsoleLibrary.Console.ConsoleReadInt("Do you want the generated civs to have clothing? Removing clothing provides a faster framerate, while including clothing provides extra gameplay. This message will only appear the first time you gen. Press '1' for clothing, or '0' to remove clothing.", l1);
+a = ConsoleLibrary.Console.ConsoleReadInt("Do you want the generated civs to have clothing? Removing clothing provides a faster framerate, while including clothing provides extra gameplay. This message will only appear the first time you gen. Press '1' for clothing, or '0' to remove clothing.", true);
 
 if (a == 1)
 {

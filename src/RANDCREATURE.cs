@@ -142,7 +142,6 @@ namespace RANDCREATURE
 		/// </summary>
 		public void RandomData ()
 		{
-			bool _trueValue = true;
 			// The file is opened by a relative name, so it is looked up from the process's current
 			// directory. If it is missing, the open fails before the loop runs.
 			TextInputFile file = FileIO.FileIO.OpenTextFile("Randomdat.txt");
@@ -153,13 +152,13 @@ namespace RANDCREATURE
 				alldata.Add(fulldataline);
 				// Comment lines starting with "//" and blank lines are skipped. The blank test
 				// ignores case, which makes no difference for an empty string.
-				if ((fulldataline.StartsWith("//") == _trueValue) || (String.Equals(fulldataline, "", StringComparison.CurrentCultureIgnoreCase) == _trueValue))
+				if (fulldataline.StartsWith("//") || String.Equals(fulldataline, "", StringComparison.CurrentCultureIgnoreCase))
 				{
 				}
-				else if ((fulldataline.StartsWith(" ") == _trueValue))
+				else if (fulldataline.StartsWith(" "))
 				{
 				}
-				else if ((fulldataline.StartsWith("((") == _trueValue) && (fulldataline.EndsWith("))") == _trueValue))
+				else if (fulldataline.StartsWith("((") && fulldataline.EndsWith("))"))
 				{
 					grouptype += 1;
 				}
