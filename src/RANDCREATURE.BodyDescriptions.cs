@@ -255,7 +255,7 @@ namespace RANDCREATURE
 			}
 			if (Strings.IndexOf (nowthis, "LARGE_MANDIBLES", 1, true) != -1) {
 				dscDesc.Add ("large mandibles");
-				FORL ("biting", "biter");
+				AdjectiveOrNoun ("biting", "biter");
 			}
 			// Any token containing "TAIL", including "TAIL_STANCE", reaches this check. A tail
 			// phrase is added only when the first random draw returns 1.
@@ -371,13 +371,13 @@ namespace RANDCREATURE
 			return isTrue;
 		}
 
-		public void FORL (string f, string l)
+		public void AdjectiveOrNoun (string adjective, string noun)
 		{
 			if (R01 ()) {
-				dscAdj.Add (f);
+				dscAdj.Add (adjective);
 				return;
 			}
-			dscNoun.Add (l);
+			dscNoun.Add (noun);
 		}
 
 		/// <summary>

@@ -19,20 +19,20 @@ namespace RANDCREATURE
             stuffinit();
             wordcrafterstart();
             RuntimeLibrary.Shell.SetWindowTitle("Mivetec's RandCreatures                                                                                                                                                                      ");
-            qwas.WriteLine("entity_random_rc");
-            qwas.WriteLine("");
-            qwas.WriteLine("[OBJECT:ENTITY]");
-            qwas.WriteLine("");
-            asdf = FileIO.FileIO.CreateTextFile("creature_random_rc.txt");
+            entityfile.WriteLine("entity_random_rc");
+            entityfile.WriteLine("");
+            entityfile.WriteLine("[OBJECT:ENTITY]");
+            entityfile.WriteLine("");
+            creaturefile = FileIO.FileIO.CreateTextFile("creature_random_rc.txt");
             DFLC.WriteLine("language_RANDOM");
             DFLC.WriteLine("");
             DFLC.WriteLine("[OBJECT:LANGUAGE]");
             DFLC.WriteLine("");
             FullBP();
-            asdf.WriteLine("creature_random_rc");
-            asdf.WriteLine("");
-            asdf.WriteLine("[OBJECT:CREATURE]");
-            asdf.WriteLine("");
+            creaturefile.WriteLine("creature_random_rc");
+            creaturefile.WriteLine("");
+            creaturefile.WriteLine("[OBJECT:CREATURE]");
+            creaturefile.WriteLine("");
             // Input is clamped to 10..1000 before the loop, so out-of-range answers still produce
             // a run.
             creatureCount = (int)MathLibrary.Math.Max(10, MathLibrary.Math.Min(1000, ConsoleLibrary.Console.ReadInt("How many creatures would you like to gen? (10 - 1000)")));
@@ -618,7 +618,7 @@ namespace RANDCREATURE
                     {
                         // A creature with a maximum cluster size of 1 gets words for living alone,
                         // in place of group behaviour.
-                        FORL("calling", "caller");
+                        AdjectiveOrNoun("calling", "caller");
                     }
                 }
                 // Remembers where the biome tags start, so the check after the rolls can tell
@@ -819,8 +819,8 @@ namespace RANDCREATURE
                         dscNoun.Add("creature");
                         dscVerb.Add("is made of a mass of appendages resembling human fingers");
                         dscVerb.Add("creeps along the ground like a starfish");
-                        FORL("wriggling", "wriggler");
-                        FORL("creeping", "creeper");
+                        AdjectiveOrNoun("wriggling", "wriggler");
+                        AdjectiveOrNoun("creeping", "creeper");
                         break;
                     }
                     bodyRoll--;
@@ -912,7 +912,7 @@ namespace RANDCREATURE
                         brain = true;
                         noSimpleArms = true;
                         noTailStance = true;
-                        FORL("complex", "complex");
+                        AdjectiveOrNoun("complex", "complex");
                         break;
                     }
                     bodyRoll -= 3;
@@ -1001,7 +1001,7 @@ namespace RANDCREATURE
                         hasFeet = true;
                         neckless = true;
                         standardBody = true;
-                        FORL("praying", "mantis");
+                        AdjectiveOrNoun("praying", "mantis");
                         preferences.Add("mystical feel");
                         preferences.Add("mysticism");
                         break;
@@ -1407,12 +1407,12 @@ namespace RANDCREATURE
                 {
                     ttl.Add("\t[EXTRAVISION]");
                 }
-                string scalybit = "SKIN";
+                string covering = "SKIN";
                 // The covering is scales 1 time in 4 and skin otherwise. Scales rule out hair.
                 bodyRoll = MathLibrary.Math.Random(1, 4);
                 if (bodyRoll == 1)
                 {
-                    scalybit = "SCALE";
+                    covering = "SCALE";
                     hairy = false;
                 }
                 // A bronze body overrides this roll. Otherwise 1–20 gives standard materials
@@ -1436,7 +1436,7 @@ namespace RANDCREATURE
                 else if (bodyRoll < 21)
                 {
                     ttl.Add("\t[BODY_DETAIL_PLAN:STANDARD_MATERIALS]");
-                    if (string.Equals(scalybit, "SKIN", StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(covering, "SKIN", StringComparison.CurrentCultureIgnoreCase))
                     {
                         if (MathLibrary.Math.Random(0, 1) == 1)
                         {
@@ -1464,7 +1464,7 @@ namespace RANDCREATURE
                         ttl.Add("\t\t[REMOVE_MATERIAL:BONE]");
                         ttl.Add("\t\t[USE_MATERIAL_TEMPLATE:CHITIN:CHITIN_TEMPLATE]");
                     }
-                    if (string.Equals(scalybit, "SCALE", StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(covering, "SCALE", StringComparison.CurrentCultureIgnoreCase))
                     {
                         ttl.Add("\t\t[REMOVE_MATERIAL:HAIR]");
                         hairy = false;
@@ -1488,13 +1488,13 @@ namespace RANDCREATURE
                     {
                         ttl.Add("\t\t[USE_MATERIAL_TEMPLATE:IVORY:TOOTH_TEMPLATE]");
                     }
-                    if (MathLibrary.Math.Random(1, 15) == 1 && string.Equals(scalybit, "SKIN", StringComparison.CurrentCultureIgnoreCase))
+                    if (MathLibrary.Math.Random(1, 15) == 1 && string.Equals(covering, "SKIN", StringComparison.CurrentCultureIgnoreCase))
                     {
                         ttl.Add("\t\t[USE_MATERIAL_TEMPLATE:FEATHER:FEATHER_TEMPLATE]");
                         feathers = true;
                     }
                     ttl.Add("\t[BODY_DETAIL_PLAN:STANDARD_TISSUES]");
-                    if (string.Equals(scalybit, "SKIN", StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(covering, "SKIN", StringComparison.CurrentCultureIgnoreCase))
                     {
                         if (!hairy)
                         {
@@ -1510,7 +1510,7 @@ namespace RANDCREATURE
                     {
                         ttl.Add("\t\t[REMOVE_TISSUE:CARTILAGE]");
                     }
-                    if (string.Equals(scalybit, "SCALE", StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(covering, "SCALE", StringComparison.CurrentCultureIgnoreCase))
                     {
                         ttl.Add("\t\t[REMOVE_TISSUE:HAIR]");
                         ttl.Add("\t\t[REMOVE_TISSUE:SKIN]");
@@ -1545,11 +1545,11 @@ namespace RANDCREATURE
                     {
                         dscAdj.Add("slimy");
                         dscAdj.Add("boneless");
-                        ttl.Add("\t[BODY_DETAIL_PLAN:EXOSKELETON_TISSUE_LAYERS:" + scalybit + ":FAT:MUSCLE]");
+                        ttl.Add("\t[BODY_DETAIL_PLAN:EXOSKELETON_TISSUE_LAYERS:" + covering + ":FAT:MUSCLE]");
                     }
                     else
                     {
-                        ttl.Add("\t[BODY_DETAIL_PLAN:VERTEBRATE_TISSUE_LAYERS:" + scalybit + ":FAT:MUSCLE:");
+                        ttl.Add("\t[BODY_DETAIL_PLAN:VERTEBRATE_TISSUE_LAYERS:" + covering + ":FAT:MUSCLE:");
                         if (chitinBones)
                         {
                             ttl.SetItem(ttl.Count, ttl.Item(ttl.Count) + "CHITIN:");
@@ -1612,7 +1612,7 @@ namespace RANDCREATURE
                 else if (bodyRoll == 21)
                 {
                     preferences.Add("chittering");
-                    scalybit = "CHITIN";
+                    covering = "CHITIN";
                     ttl.Add("\t[BODY_DETAIL_PLAN:CHITIN_MATERIALS]");
                     ttl.Add("\t\t[USE_MATERIAL_TEMPLATE:TOOTH:CHITIN_TEMPLATE]");
                     if (horn)
@@ -1654,7 +1654,7 @@ namespace RANDCREATURE
                 }
                 else if (bodyRoll == 22)
                 {
-                    scalybit = "FLESH";
+                    covering = "FLESH";
                     preferences.Add("warmth");
                     ttl.Add("\t[USE_MATERIAL_TEMPLATE:FLESH:MUSCLE_TEMPLATE]");
                     ttl.Add("\t[USE_TISSUE_TEMPLATE:FLESH:MUSCLE_TEMPLATE]");
@@ -1666,7 +1666,7 @@ namespace RANDCREATURE
                 }
                 else if (bodyRoll == 23)
                 {
-                    scalybit = "STONE";
+                    covering = "STONE";
                     preferences.Add("rockiness");
                     dscVerb.Add("is made entirely of stone");
                     ttl.Add("\t[TISSUE:ROCK]");
@@ -1682,7 +1682,7 @@ namespace RANDCREATURE
                 }
                 else
                 {
-                    scalybit = "WET";
+                    covering = "WET";
                     Collections.StringList slimes = new Collections.StringList();
                     dscNoun.Add("abomination");
                     slimes.Add("blood");
@@ -2125,7 +2125,7 @@ namespace RANDCREATURE
                     ttl.Add("\t[SWIMS_INNATE][SWIM_SPEED:" + MathLibrary.Math.Random(500, 4500).ToString() + "]");
                     // The word "amphibian" needs a skin covering, the amphibious tag and the
                     // swimming roll.
-                    if (string.Equals(scalybit, "SKIN", StringComparison.CurrentCultureIgnoreCase) && amphibious)
+                    if (string.Equals(covering, "SKIN", StringComparison.CurrentCultureIgnoreCase) && amphibious)
                     {
                         dscNoun.Add("amphibian");
                     }
@@ -2216,9 +2216,9 @@ namespace RANDCREATURE
                     ttl.Add("\t [PLUS_MATERIAL:PUS]");
                     ttl.Add("\t\t[MELTING_POINT:10000]");
                 }
-                if (!string.Equals(scalybit, "STONE", StringComparison.CurrentCultureIgnoreCase))
+                if (!string.Equals(covering, "STONE", StringComparison.CurrentCultureIgnoreCase))
                 {
-                    if (string.Equals(scalybit, "SKIN", StringComparison.CurrentCultureIgnoreCase))
+                    if (string.Equals(covering, "SKIN", StringComparison.CurrentCultureIgnoreCase))
                     {
                         int colorIndex = MathLibrary.Math.Random(1, skinlist.Count);
                         ttl.Add("\t\t[SET_TL_GROUP:BY_CATEGORY:ALL:SKIN]");
@@ -2230,7 +2230,7 @@ namespace RANDCREATURE
                         ttl.SetItem(4, "\t[COLOR:" + colorlist.Item(colorIndex) + "]");
                         dscAdj.Add(ColorToString(skinlist.Item(colorIndex)));
                     }
-                    else if (string.Equals(scalybit, "CHITIN", StringComparison.CurrentCultureIgnoreCase))
+                    else if (string.Equals(covering, "CHITIN", StringComparison.CurrentCultureIgnoreCase))
                     {
                         ttl.Add("\t\t[SET_TL_GROUP:BY_CATEGORY:ALL:CHITIN]");
                         ttl.Add("\t\t\t[TL_COLOR_MODIFIER:BLACK:1]");
@@ -2238,7 +2238,7 @@ namespace RANDCREATURE
                         ttl.SetItem(4, "\t[COLOR:0:0:1]");
                         dscAdj.Add("black");
                     }
-                    else if (string.Equals(scalybit, "SCALE", StringComparison.CurrentCultureIgnoreCase))
+                    else if (string.Equals(covering, "SCALE", StringComparison.CurrentCultureIgnoreCase))
                     {
                         int colorIndex = MathLibrary.Math.Random(1, scalelist.Count);
                         ttl.Add("\t\t[SET_TL_GROUP:BY_CATEGORY:ALL:SCALE]");
@@ -2247,7 +2247,7 @@ namespace RANDCREATURE
                         ttl.SetItem(4, "\t[COLOR:" + scalecolor.Item(colorIndex) + "]");
                         dscAdj.Add(ColorToString(scalelist.Item(colorIndex)));
                     }
-                    else if (string.Equals(scalybit, "FLESH", StringComparison.CurrentCultureIgnoreCase))
+                    else if (string.Equals(covering, "FLESH", StringComparison.CurrentCultureIgnoreCase))
                     {
                         int colorIndex = MathLibrary.Math.Random(1, skinlist.Count);
                         ttl.Add("\t\t[SET_TL_GROUP:BY_CATEGORY:ALL:FLESH]");
@@ -2256,7 +2256,7 @@ namespace RANDCREATURE
                         ttl.SetItem(4, "\t[COLOR:" + colorlist.Item(colorIndex) + "]");
                         dscAdj.Add(ColorToString(skinlist.Item(colorIndex)));
                     }
-                    else if (string.Equals(scalybit, "WET", StringComparison.CurrentCultureIgnoreCase))
+                    else if (string.Equals(covering, "WET", StringComparison.CurrentCultureIgnoreCase))
                     {
                         int colorIndex = MathLibrary.Math.Random(1, slimecolor.Count);
                         ttl.Add("\t\t[SET_TL_GROUP:BY_CATEGORY:ALL:BLOOD]");
@@ -2309,9 +2309,9 @@ namespace RANDCREATURE
                                 dscDesc.Add(eyeColor + " eyes");
                             }
                         }
-                        if (!string.Equals(scalybit, "FLESH", StringComparison.CurrentCultureIgnoreCase)
-                            && !string.Equals(scalybit, "WET", StringComparison.CurrentCultureIgnoreCase)
-                            && !string.Equals(scalybit, "STONE", StringComparison.CurrentCultureIgnoreCase))
+                        if (!string.Equals(covering, "FLESH", StringComparison.CurrentCultureIgnoreCase)
+                            && !string.Equals(covering, "WET", StringComparison.CurrentCultureIgnoreCase)
+                            && !string.Equals(covering, "STONE", StringComparison.CurrentCultureIgnoreCase))
                         {
                             // The paired eye colour applies only to head eyes. A single body eye
                             // is coloured as one eye.
@@ -2423,7 +2423,7 @@ namespace RANDCREATURE
                 // slots above were edited after the body lines were added.
                 for (int line = 1; line <= ttl.Count; line++)
                 {
-                    asdf.WriteLine(ttl.Item(line));
+                    creaturefile.WriteLine(ttl.Item(line));
                 }
                 if (!ordinary)
                 {
@@ -2451,8 +2451,8 @@ namespace RANDCREATURE
             // All three output files are closed before the idle loop, so their contents are
             // written out even though the program never returns.
             DFLC.Close();
-            qwas.Close();
-            asdf.Close();
+            entityfile.Close();
+            creaturefile.Close();
             // This keeps the window open, so the list of printed names stays on screen.
             while (true)
             {

@@ -414,27 +414,27 @@ namespace RANDCREATURE
 			if(longEnough==true) {
 				bool consonant = false;
 				
-				string word2 = "";
-				int fixx = 0;
-				word2 = StringLibrary.Strings.SubString(word,1,1);
-				if(consolist.Contains(word2)==true) {
+				string run = "";
+				int runstart = 0;
+				run = StringLibrary.Strings.SubString(word,1,1);
+				if(consolist.Contains(run)==true) {
 					// Scans to Length+1 so the read past the last character returns a non-matching
 					// value and closes a word made only of leading consonants.
 					for(int loopi=2;loopi<=StringLibrary.Strings.Length(word)+1;loopi++) {
 						if(consolist.Contains(StringLibrary.Strings.SubString(word,loopi,1))==true) {
-							word2 += StringLibrary.Strings.SubString(word,loopi,1);
+							run += StringLibrary.Strings.SubString(word,loopi,1);
 						}
 						else {
-							if(cs.Contains(word2)==false || repeat==true) {
+							if(cs.Contains(run)==false || repeat==true) {
 								// A start piece followed by a swapper character is tagged with
 								// "%".
 								if(swaplist.Contains(StringLibrary.Strings.SubString(word,loopi-1,1))==true) {
-									word2 += "%";
+									run += "%";
 								}
-								cs.Add(word2);
+								cs.Add(run);
 							}
-							fixx = loopi;
-							word2 = "";
+							runstart = loopi;
+							run = "";
 							break;
 						}
 					}
@@ -442,17 +442,17 @@ namespace RANDCREATURE
 				else {
 					for(int loopi=2;loopi<=StringLibrary.Strings.Length(word)+1;loopi++) {
 						if(vowellist.Contains(StringLibrary.Strings.SubString(word,loopi,1))==true) {
-							word2 += StringLibrary.Strings.SubString(word,loopi,1);
+							run += StringLibrary.Strings.SubString(word,loopi,1);
 						}
 						else {
-							if(vs.Contains(word2)==false || repeat==true) {
+							if(vs.Contains(run)==false || repeat==true) {
 								if(swaplist.Contains(StringLibrary.Strings.SubString(word,loopi-1,1))==true) {
-									word2 += "%";
+									run += "%";
 								}
-								vs.Add(word2);
+								vs.Add(run);
 							}
-							fixx = loopi;
-							word2 = "";
+							runstart = loopi;
+							run = "";
 							break;
 						}
 					}
@@ -461,68 +461,68 @@ namespace RANDCREATURE
 					consonant = true;
 				}
 				
-				for(int loopi=fixx;loopi<=StringLibrary.Strings.Length(word)+1;loopi++) {
+				for(int loopi=runstart;loopi<=StringLibrary.Strings.Length(word)+1;loopi++) {
 					if(consonant==true) {
-						for(int loopi2=fixx;loopi2<=StringLibrary.Strings.Length(word);loopi2++) {
+						for(int loopi2=runstart;loopi2<=StringLibrary.Strings.Length(word);loopi2++) {
 							if(consolist.Contains(StringLibrary.Strings.SubString(word,loopi2,1))==true) {
-								word2 += StringLibrary.Strings.SubString(word,loopi2,1);
+								run += StringLibrary.Strings.SubString(word,loopi2,1);
 								// A run that reaches the last letter moves the scan past the end,
 								// so the outer loop's later passes do not add it again.
 								if(loopi2==StringLibrary.Strings.Length(word)) {
-									fixx = loopi2+1;
+									runstart = loopi2+1;
 								}
 							}
 							else {
 								// When the run is empty at its first position, a swapper character
 								// is taken into the next run and the scan moves past it; otherwise
 								// only the consonant or vowel mode flips.
-								if(loopi2==fixx) {
+								if(loopi2==runstart) {
 									if(swaplist.Contains(StringLibrary.Strings.SubString(word,loopi2,1))==true) {
-										word2 += StringLibrary.Strings.SubString(word,loopi2,1);
-										fixx = loopi2+1;
+										run += StringLibrary.Strings.SubString(word,loopi2,1);
+										runstart = loopi2+1;
 									}
 									consonant = false;
 									break;
 								}
-								if(cm.Contains(word2)==false || repeat==true) {
+								if(cm.Contains(run)==false || repeat==true) {
 									if(swaplist.Contains(StringLibrary.Strings.SubString(word,loopi2-1,1))==true) {
-										word2 += "%";
+										run += "%";
 									}
-									cm.Add(word2);
+									cm.Add(run);
 								}
 								consonant = false;
-								fixx = loopi2;
-								word2 = "";
+								runstart = loopi2;
+								run = "";
 								break;
 							}
 						}
 					}
 					else {
-						for(int loopi2=fixx;loopi2<=StringLibrary.Strings.Length(word);loopi2++) {
+						for(int loopi2=runstart;loopi2<=StringLibrary.Strings.Length(word);loopi2++) {
 							if(vowellist.Contains(StringLibrary.Strings.SubString(word,loopi2,1))==true) {
-								word2 += StringLibrary.Strings.SubString(word,loopi2,1);
+								run += StringLibrary.Strings.SubString(word,loopi2,1);
 								if(loopi2==StringLibrary.Strings.Length(word)) {
-									fixx = loopi2+1;
+									runstart = loopi2+1;
 								}
 							}
 							else {
-								if(loopi2==fixx) {
+								if(loopi2==runstart) {
 									if(swaplist.Contains(StringLibrary.Strings.SubString(word,loopi2,1))==true) {
-										word2 += StringLibrary.Strings.SubString(word,loopi2,1);
-										fixx = loopi2+1;
+										run += StringLibrary.Strings.SubString(word,loopi2,1);
+										runstart = loopi2+1;
 									}
 									consonant = true;
 									break;
 								}
-								if(vm.Contains(word2)==false || repeat==true) {
+								if(vm.Contains(run)==false || repeat==true) {
 									if(swaplist.Contains(StringLibrary.Strings.SubString(word,loopi2-1,1))==true) {
-										word2 += "%";
+										run += "%";
 									}
-									vm.Add(word2);
+									vm.Add(run);
 								}
 								consonant = true;
-								fixx = loopi2;
-								word2 = "";
+								runstart = loopi2;
+								run = "";
 								break;
 							}
 						}
@@ -531,13 +531,13 @@ namespace RANDCREATURE
 				// Whatever run is still open when the scan ends becomes an ending, filed by the
 				// mode in force at that point.
 				if(consonant==true) {
-					if(ce.Contains(word2)==false || repeat==true) {
-						ce.Add(word2);
+					if(ce.Contains(run)==false || repeat==true) {
+						ce.Add(run);
 					}
 				}
 				else {
-					if(ve.Contains(word2)==false || repeat==true) {
-						ve.Add(word2);
+					if(ve.Contains(run)==false || repeat==true) {
+						ve.Add(run);
 					}
 				}
 			}

@@ -164,10 +164,10 @@ namespace RANDCREATURE
         }
 
         /// <summary>
-        /// Builds one unique name for word w, using wordsym entry e to pick an optional fixed
-        /// prefix or suffix. It retries until a candidate passes the checks.
+        /// Builds one unique name for word w, using wordsym entry wordindex to pick an optional
+        /// fixed prefix or suffix. It retries until a candidate passes the checks.
         /// </summary>
-        public string WordCrafter(string w, int e)
+        public string WordCrafter(string w, int wordindex)
         {
             // Only the second token of a word joined by "_" or by a space is used, and the VERB
             // and ADJ markers are removed before the length is measured.
@@ -197,8 +197,8 @@ namespace RANDCREATURE
                 }
             }
             string final2 = "";
-            bool goforit = false;
-            while (goforit == false)
+            bool accepted = false;
+            while (accepted == false)
             {
                 final2 = "";
                 // Length bounds scale with the input: a 6-letter word with avglength 1.0 gives a
@@ -213,11 +213,11 @@ namespace RANDCREATURE
                 double maxparts = Findparts(w) * avgparts * MathLibrary.Math.RandomDecimal(0.8, 1.25);
                 string cv = "";
                 bool prefix = false;
-                bool startvowel = false;
+                bool suffix = false;
                 int syllnum = 0;
-                Collections.IntegerList wordsymcheck = (Collections.IntegerList)wordsym.GetValue(e);
-                // In about one attempt in a hundred, the recorded fix indices for entry e are
-                // ignored, and the word is built with no fixed prefix or suffix.
+                Collections.IntegerList wordsymcheck = (Collections.IntegerList)wordsym.GetValue(wordindex);
+                // In about one attempt in a hundred, the recorded fix indices for entry wordindex
+                // are ignored, and the word is built with no fixed prefix or suffix.
                 if (wordsymcheck.Count > 0 && MathLibrary.Math.Random(1, 100) != 1)
                 {
                     syllnum = wordsymcheck.Item(MathLibrary.Math.Random(1, wordsymcheck.Count));
@@ -238,7 +238,7 @@ namespace RANDCREATURE
                     }
                     else
                     {
-                        startvowel = true;
+                        suffix = true;
                     }
                 }
                 // The first piece is a consonant with probability cs.Count / (cs.Count +
@@ -300,10 +300,10 @@ namespace RANDCREATURE
                 int a = 0;
                 // Up to two pieces are held back for the ending, so the loop adds between maxparts
                 // minus 2 and maxparts middle pieces.
-                int b = MathLibrary.Math.Random(0, 2);
-                if (b < maxparts)
+                int heldback = MathLibrary.Math.Random(0, 2);
+                if (heldback < maxparts)
                 {
-                    for (a = 1; a <= maxparts - b; a++)
+                    for (a = 1; a <= maxparts - heldback; a++)
                     {
 
                         if (string.Equals(cv, "c", System.StringComparison.CurrentCultureIgnoreCase) == true)
@@ -430,7 +430,7 @@ namespace RANDCREATURE
                 }
                 // When the fixed string is the ending, it replaces the random end piece, and the
                 // FixCV comparison decides which of the two FixString lists to take.
-                if (startvowel == true)
+                if (suffix == true)
                 {
                     if (string.Equals(cv, "v", System.StringComparison.CurrentCultureIgnoreCase) == true)
                     {
@@ -583,7 +583,7 @@ namespace RANDCREATURE
                 // across all calls on this instance.
                 if ((StringLibrary.Strings.Length(final2) > 1 && StringLibrary.Strings.Length(final2) >= minlength) && (StringLibrary.Strings.Length(final2) <= maxlength) && addedlist.Contains(final2) == false)
                 {
-                    goforit = true;
+                    accepted = true;
                     addedlist.Add(final2);
                     // fails holds the failures for the current word only; the running total goes
                     // into totalfails before fails is reset.

@@ -118,82 +118,82 @@ public string WordCrafter( )
 // Builds candidate words until one passes the short-part check. There is no attempt limit, so the
 // return after this loop is never reached.
 while (true){   //Repeat
-string a="", b="";
+string word="", next="";
 
-int e = 0;
+int howlong = 0;
 
 
-// A word starts with a vowel group or a consonant group. b records which kind of group must come
-// next, so "c" here means the word began with a vowel.
-bool c = MathLibrary.Math.Random(0, 2) == 1;       ///Start Word
-if (c)
+// A word starts with a vowel group or a consonant group. next records which kind of group must
+// come next, so "c" here means the word began with a vowel.
+bool startvowel = MathLibrary.Math.Random(0, 2) == 1;       ///Start Word
+if (startvowel)
 {
-b = "c";
-a = nvs.Item(MathLibrary.Math.Random(1, nvs.Count));
+next = "c";
+word = nvs.Item(MathLibrary.Math.Random(1, nvs.Count));
 }
 else
 {
-b = "v";
-a = ncs.Item(MathLibrary.Math.Random(1, ncs.Count));
+next = "v";
+word = ncs.Item(MathLibrary.Math.Random(1, ncs.Count));
 }
 
-// e is the target length. Middle groups are appended while the word is shorter than e-2, leaving
-// room for the end group. For example, with e = 7 the middle loop stops once the word reaches 5
-// characters.
-e = MathLibrary.Math.Random(4, 10);       ///Middle-maker
-while (StringLibrary.Strings.Length(a) < (e-2))
+// howlong is the target length. Middle groups are appended while the word is shorter than
+// howlong-2, leaving room for the end group. For example, with howlong = 7 the middle loop stops
+// once the word reaches 5 characters.
+howlong = MathLibrary.Math.Random(4, 10);       ///Middle-maker
+while (StringLibrary.Strings.Length(word) < (howlong-2))
 {
 
-// Middle groups alternate. After each group b is flipped, so consonant and vowel groups never sit
-// next to each other in the same kind.
-if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase))         ///Middle consonant
+// Middle groups alternate. After each group next is flipped, so consonant and vowel groups never
+// sit next to each other in the same kind.
+if (string.Equals(next, "c", System.StringComparison.CurrentCultureIgnoreCase))         ///Middle consonant
 {
-b = "v";
-a = a+ncm.Item(MathLibrary.Math.Random(1, ncm.Count));
+next = "v";
+word = word+ncm.Item(MathLibrary.Math.Random(1, ncm.Count));
 }
 else   ///Middle vowel
 {
-b = "c";
-a = a+nvm.Item(MathLibrary.Math.Random(1, nvm.Count));
+next = "c";
+word = word+nvm.Item(MathLibrary.Math.Random(1, nvm.Count));
 }
 }
 
          ///End of Word
 
 
-if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase))
+if (string.Equals(next, "c", System.StringComparison.CurrentCultureIgnoreCase))
 {
-a = a + nce.Item(MathLibrary.Math.Random(1, nce.Count));
+word = word + nce.Item(MathLibrary.Math.Random(1, nce.Count));
 }
 else
 {
-a = a + nve.Item(MathLibrary.Math.Random(1, nve.Count));
+word = word + nve.Item(MathLibrary.Math.Random(1, nve.Count));
 }
 
 // Groups may contain spaces. The word is split on spaces, and it is rejected if any piece is
 // shorter than 5 characters.
-System.Array q;             ///Shortword Checker
-q = StringLibrary.Strings.Split(a, " ", true);
-bool h = false;
+System.Array pieces;             ///Shortword Checker
+pieces = StringLibrary.Strings.Split(word, " ", true);
+bool tooshort = false;
 int g = 1;
 
-string k="";
+string piece="";
 // Array indexes here start at 1, matching the other 1-based loops in this class.
-while (g <= RuntimeLibrary.Shell.ArrayLength(q))
+while (g <= RuntimeLibrary.Shell.ArrayLength(pieces))
 {
-k = (string)q.GetValue(g);
-if (StringLibrary.Strings.Length(k) < 5)
+piece = (string)pieces.GetValue(g);
+if (StringLibrary.Strings.Length(piece) < 5)
 {
-h = true;
+tooshort = true;
 }
 g = g + 1;
 }
 
 // Only a word whose pieces all reach 5 characters is returned. Otherwise the outer loop starts
 // over with a fresh word.
-if (!(h))
+if (!(tooshort))
 {
-return a;
+return word;
 }
 }
 return "error";
@@ -209,7 +209,7 @@ public string WordCrafterB( bool vowel, int howlong)
 {
 
 while (true){   //Repeat
-string a="", b="";
+string word="", next="";
 
 
 
@@ -218,64 +218,64 @@ string a="", b="";
 // When vowel is true, the word starts with a v1 group and a consonant group comes next.
 if (vowel)       ///Start Word
 {
-b = "c";
-a = v1.Item(MathLibrary.Math.Random(1, v1.Count));
+next = "c";
+word = v1.Item(MathLibrary.Math.Random(1, v1.Count));
 }
 else
 {
-b = "v";
-a = c1.Item(MathLibrary.Math.Random(1, c1.Count));
+next = "v";
+word = c1.Item(MathLibrary.Math.Random(1, c1.Count));
 }
 
        ///Middle-maker
-while (StringLibrary.Strings.Length(a) < (howlong-2))
+while (StringLibrary.Strings.Length(word) < (howlong-2))
 {
 
-if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase))         ///Middle consonant
+if (string.Equals(next, "c", System.StringComparison.CurrentCultureIgnoreCase))         ///Middle consonant
 {
-b = "v";
-a = a+c2.Item(MathLibrary.Math.Random(1, c2.Count));
+next = "v";
+word = word+c2.Item(MathLibrary.Math.Random(1, c2.Count));
 }
 else   ///Middle vowel
 {
-b = "c";
-a = a+v2.Item(MathLibrary.Math.Random(1, v2.Count));
+next = "c";
+word = word+v2.Item(MathLibrary.Math.Random(1, v2.Count));
 }
 }
 
          ///End of Word
 
 
-if (string.Equals(b, "c", System.StringComparison.CurrentCultureIgnoreCase))
+if (string.Equals(next, "c", System.StringComparison.CurrentCultureIgnoreCase))
 {
-a = a + c3.Item(MathLibrary.Math.Random(1, c3.Count));
+word = word + c3.Item(MathLibrary.Math.Random(1, c3.Count));
 }
 else
 {
-a = a + v3.Item(MathLibrary.Math.Random(1, v3.Count));
+word = word + v3.Item(MathLibrary.Math.Random(1, v3.Count));
 }
 
-System.Array e;             ///Shortword Checker
-e = StringLibrary.Strings.Split(a, " ", true);
-bool h = false;
+System.Array pieces;             ///Shortword Checker
+pieces = StringLibrary.Strings.Split(word, " ", true);
+bool tooshort = false;
 int g = 1;
 
-string k="";
+string piece="";
 // If any space-separated piece is under 3 characters, the whole word is regenerated. The loop has
 // no attempt limit.
-while (g <= RuntimeLibrary.Shell.ArrayLength(e))
+while (g <= RuntimeLibrary.Shell.ArrayLength(pieces))
 {
-k = (string)e.GetValue(g);
-if (StringLibrary.Strings.Length(k) < 3)
+piece = (string)pieces.GetValue(g);
+if (StringLibrary.Strings.Length(piece) < 3)
 {
-h = true;
+tooshort = true;
 }
 g = g + 1;
 }
 
-if (!(h))
+if (!(tooshort))
 {
-return a;
+return word;
 }
 }
 return "error";
@@ -286,53 +286,53 @@ return "error";
 /// Plural rule: "us" after a consonant becomes "i", "y" after a consonant becomes "ies", and
 /// anything else gets "s".
 /// </summary>
-public string Pluralize( string xx)
+public string Pluralize( string word)
 {
-// gg lists the consonants that the suffix rules check for. It includes "y", so that letter also
-// counts as a consonant.
-Collections.StringList gg = new Collections.StringList();
-gg.Add("b");
-gg.Add("c");
-gg.Add("d");
-gg.Add("f");
-gg.Add("g");
-gg.Add("h");
-gg.Add("j");
-gg.Add("k");
-gg.Add("l");
-gg.Add("m");
-gg.Add("n");
-gg.Add("p");
-gg.Add("q");
-gg.Add("r");
-gg.Add("s");
-gg.Add("t");
-gg.Add("v");
-gg.Add("w");
-gg.Add("x");
-gg.Add("y");
-gg.Add("z");
+// The letters that the suffix rules check for as consonants. The list includes "y", so that letter
+// also counts as a consonant.
+Collections.StringList consonants = new Collections.StringList();
+consonants.Add("b");
+consonants.Add("c");
+consonants.Add("d");
+consonants.Add("f");
+consonants.Add("g");
+consonants.Add("h");
+consonants.Add("j");
+consonants.Add("k");
+consonants.Add("l");
+consonants.Add("m");
+consonants.Add("n");
+consonants.Add("p");
+consonants.Add("q");
+consonants.Add("r");
+consonants.Add("s");
+consonants.Add("t");
+consonants.Add("v");
+consonants.Add("w");
+consonants.Add("x");
+consonants.Add("y");
+consonants.Add("z");
 
 // Only the "us" ending is replaced, which turns a word like "magus" into "magi".
-if (StringLibrary.Strings.EndsWith(xx, "us", true) && gg.Contains(StringLibrary.Strings.SubString(xx, StringLibrary.Strings.Length(xx) - 2, 1)))
+if (StringLibrary.Strings.EndsWith(word, "us", true) && consonants.Contains(StringLibrary.Strings.SubString(word, StringLibrary.Strings.Length(word) - 2, 1)))
 {
-xx = StringLibrary.Strings.Remove(xx, StringLibrary.Strings.Length(xx) - 1, 2);
-xx = xx + "i";
+word = StringLibrary.Strings.Remove(word, StringLibrary.Strings.Length(word) - 1, 2);
+word = word + "i";
 }
 else
 {
-if (StringLibrary.Strings.EndsWith(xx, "y", true) && gg.Contains(StringLibrary.Strings.SubString(xx, StringLibrary.Strings.Length(xx) - 1, 1)))
+if (StringLibrary.Strings.EndsWith(word, "y", true) && consonants.Contains(StringLibrary.Strings.SubString(word, StringLibrary.Strings.Length(word) - 1, 1)))
 {
-xx = StringLibrary.Strings.Remove(xx, StringLibrary.Strings.Length(xx), 1);
-xx = xx + "ies";
+word = StringLibrary.Strings.Remove(word, StringLibrary.Strings.Length(word), 1);
+word = word + "ies";
 }
 else
 {
-xx = xx + "s";
+word = word + "s";
 }
 }
 
-return xx;
+return word;
 }
 
 
@@ -447,10 +447,10 @@ if (string.Equals(clothestest, "clothes=?", System.StringComparison.CurrentCultu
 {
 // Keeps prompting until the user enters 0 or 1. Any other number shows an alert and asks again.
 while (true){       ///Setup
-int a;
-a = ConsoleLibrary.Console.ConsoleReadInt("Do you want the generated civs to have clothing? Removing clothing provides a faster framerate, while including clothing provides extra gameplay. This message will only appear the first time you gen. Press '1' for clothing, or '0' to remove clothing.", true);
+int answer;
+answer = ConsoleLibrary.Console.ConsoleReadInt("Do you want the generated civs to have clothing? Removing clothing provides a faster framerate, while including clothing provides extra gameplay. This message will only appear the first time you gen. Press '1' for clothing, or '0' to remove clothing.", true);
 
-if (a == 1)
+if (answer == 1)
 {
 clothes = true;
 // The setting's line, under either key and in any letter case, is replaced in place so the saved
@@ -461,7 +461,7 @@ entitydata.SetItem(30, "Clothing=1");
 }
 else
 {
-if (a == 0)
+if (answer == 0)
 {
 clothes = false;
 alldata.SetItem(alldata.IndexOf(entitydata.Item(30)), "Clothing=0");
@@ -471,7 +471,7 @@ entitydata.SetItem(30, "Clothing=0");
 
 ConsoleLibrary.Console.Clear();
 // The file is written only after a valid answer, so nothing is saved when the input is rejected.
-if (a == 0 || a == 1)
+if (answer == 0 || answer == 1)
 {
 
 FileIO.TextOutputFile write;

@@ -46,9 +46,9 @@ namespace RANDCREATURE
         {
             this.bplist = new Collections.StringList();
             this.adjlist = new Collections.StringList();
-            // asdf is a TextOutputFile made with new, not opened by name here, unlike qwas and
-            // DFLC below.
-            this.asdf = new FileIO.TextOutputFile();
+            // creaturefile is a TextOutputFile made with new, not opened by name here, unlike
+            // entityfile and DFLC below.
+            this.creaturefile = new FileIO.TextOutputFile();
             this.skinlist = new Collections.StringList();
             this.hairlist = new Collections.StringList();
             this.eyelist = new Collections.StringList();
@@ -102,7 +102,7 @@ namespace RANDCREATURE
             this.ttl = new Collections.StringList();
             // The output file is created here in the working directory, at construction time
             // rather than when writing starts.
-            this.qwas = FileIO.FileIO.CreateTextFile("entity_random_rc.txt");
+            this.entityfile = FileIO.FileIO.CreateTextFile("entity_random_rc.txt");
             this.entweapon = new Collections.StringList();
             this.entarmor = new Collections.StringList();
             this.enthelm = new Collections.StringList();

@@ -14,7 +14,7 @@ namespace RANDCREATURE
 	{
 		public StringList bplist = new StringList();
 		public StringList adjlist = new StringList();
-		public TextOutputFile asdf = new TextOutputFile();
+		public TextOutputFile creaturefile = new TextOutputFile();
 		public StringList skinlist = new StringList();
 		public StringList hairlist = new StringList();
 		public StringList eyelist = new StringList();
@@ -49,7 +49,7 @@ namespace RANDCREATURE
 		public bool flies = false;
 		public StringList bloodcolor = new StringList();
 		public StringList ttl = new StringList();
-		public TextOutputFile qwas = new TextOutputFile();
+		public TextOutputFile entityfile = new TextOutputFile();
 		public StringList entweapon = new StringList();
 		public StringList entarmor = new StringList();
 		public StringList enthelm = new StringList();

@@ -20,7 +20,7 @@ namespace RANDCREATURE.Tests
 			string name = program.WordCrafter();
 			program.AddEntity("1ABCDEFGH", name);
 			program.DFLC.Close();
-			program.qwas.Close();
+			program.entityfile.Close();
 
 			Assert.Contains("[ENTITY:" + name + "]\n\t[CREATURE:CREATURE_1ABCDEFGH_RC]\n", File.ReadAllText(user.PathOf("entity_random_rc.txt")));
 			string language = File.ReadAllText(user.PathOf("language_RANDOM.txt"));
