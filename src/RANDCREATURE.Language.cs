@@ -89,8 +89,8 @@ namespace RANDCREATURE
 			avgparts += Findparts(secondwords.Item(n));
 			}
 			friendlywords.Clear();
-			// Integer division by Words.Count; an empty word file makes Words.Count zero and this
-			// divides by zero.
+			// The sums are doubles, so this divides in floating point; an empty word file makes
+			// Words.Count zero and leaves both averages NaN.
 			reglength = avglength/Words.Count;
 			regparts = avgparts/Words.Count;
 			avglength = 0;
@@ -194,8 +194,8 @@ namespace RANDCREATURE
 				Prefix.Add(0);
 			}
 			bool useConsonant;
-			// A prefix starts with a consonant with odds cs/(cs+vs); for a suffix, line 204 uses a
-			// strict <, so a roll equal to ce.Count picks a vowel ending.
+			// A prefix starts with a consonant with odds cs/(cs+vs); the suffix test uses a strict
+			// <, so a roll equal to ce.Count picks a vowel ending.
 			if(Prefix.Item(symbol)==1 && MathLibrary.Math.Random(1,(cs.Count+vs.Count))<=cs.Count) {
 				useConsonant = true;
 			}

@@ -151,7 +151,8 @@ namespace RANDCREATURE
             // 2.
             this.FixString = KPL.Core.Libraries.RuntimeHelper.CreateArray(typeof(Collections.StringList), new int[] { 2 });
             this.FixCV = new Collections.StringList();
-            // lang starts empty. Code that builds the language name presumably appends to it.
+            // lang starts empty and is never read; LangCreate takes the language name as its own
+            // lang parameter.
             this.lang = "";
             // The failure counters (totalfails, fails, uberfails) all start at zero here.
             this.totalfails = 0;
